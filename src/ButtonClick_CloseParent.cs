@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// On click, passes the button's parent object to C_Client.click_liXianOk.
+/// </summary>
+public class ButtonClick_CloseParent : MonoBehaviour
+{
+    // Use this for initialization
+    void Start ()
+    {
+        Button btn = base.GetComponent<Button>();
+        btn.onClick.AddListener(() =>
+        {
+            C_Client.click_liXianOk(gameObject.transform.parent.gameObject);
+        });
+    }
+}

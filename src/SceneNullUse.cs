@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class SceneNullUse : MonoBehaviour {
+
+	void Start () {
+	
+		Timer.Wait(1, delegate()
+		           { 
+			Application.LoadLevel ("Scene_Main");
+            
+		});
+	}
+
+	static TimerHandle gc;
+}

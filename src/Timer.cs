@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+// Task为异步模式，此处是伪异步+Update
+class Timer : MonoBehaviour
+{
+	private static Timer mTimer;
+	private List<TimerData> mWait = new List<TimerData>();
+	private List<TimerData> mSave = new List<TimerData>();
+	private List<TimerData> mAdd = new List<TimerData>();
+	
+	private void Update()
+	{
+		mWait.AddRange(mAdd);
+		mAdd = new List<TimerData>();
+		if (mWait.Count == 0) return;
+		
+		foreach (TimerData i in mWait)
+		{
+			if (DateTime.Now.Ticks > i.time) // Ticks(100毫微秒)
+			{
+				try
+				{
+					if (i.func != null) i.func();
+				}
+				catch
+				{
+				}
+			}
+			else
+			{
+				mSave.Add(i);
+			}
+		}
+		mWait = mSave;
+		mSave = new List<TimerData>();
+	}
+	
+	public void Add(double time, TimerHandle func)
+	{
+		TimerData i;
+		i = new TimerData();
+		i.time = DateTime.Now.Ticks + (int)(time * 10000000);
+		i.func = func;
+		mAdd.Add(i);
+	}
+	
+	// 全局管理
+	public static void Wait(double time, TimerHandle func)
+	{
+		if (mTimer == null) Init();
+		mTimer.Add(time, func);
+	}
+	
+	private static void Init()
+	{
+		GameObject s;
+		s = new GameObject("Timer");
+		mTimer = s.AddComponent<Timer>();
+	}
+}
