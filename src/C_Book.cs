@@ -473,6 +473,8 @@ public class C_Book : MonoBehaviour {
     {
         if (C_Date.XYCsc_jieDuan == 3)
         {
+            StartCoroutine(toShangChuanXYCQC());
+            StartCoroutine(toShangChuanXYCBuyQC());
             return;
         }
         else

@@ -26,8 +26,10 @@ public class C_pan_ZiYuan : MonoBehaviour {
 	public Image img_ziYuan;
 	private static Text[] txt_ziYuans_inGuYong=new Text[6];//库存内的资源
 	public Text txt_ziYuan_perfab;
+	private static C_pan_ZiYuan inScene;//场景中的资源面板
 	// Use this for initialization
 	void Start () {
+		inScene = this;
 
 		//得到所有资源和建造情况，并显示
 		firstSet();
@@ -110,11 +112,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 
 	//修改了状态，别报错 conflicting
 	public static void toProduceZiYuan(int whichZiYuan,long how){
-		// new on a MonoBehaviour gives an object that is not attached to any GameObject. Its
-		// instance fields stay unassigned, so anything that reads them here (such as
-		// txt_ziYuan_perfab in the fly-up text) depends on how Unity treats such an object.
-		C_pan_ZiYuan panel = new C_pan_ZiYuan ();
-		panel.ProduceZiYuan (whichZiYuan, how);
+		inScene.ProduceZiYuan (whichZiYuan, how);
 	}
 
 	void show_building_num_all(){

@@ -232,6 +232,19 @@ namespace CompleteProject
         {
             // A consumable product has been purchased by this user.
             string productID = args.purchasedProduct.definition.id;
+            int tier = System.Array.IndexOf(new string[] { IAPController.kProductIDConsumable, IAPController.kProductIDConsumable_two, IAPController.kProductIDConsumable_three, IAPController.kProductIDConsumable_four }, productID);
+            if (tier >= 0)
+            {
+                int how = new int[] { 60, 300, 680, 1280 }[tier];
+                if (C_Date.XYC_FirstBuy[tier] == 0)
+                {
+                    how += how / 2;//首次购买额外赠送50%
+                    C_Date.XYC_FirstBuy[tier] = 1;
+                }
+                C_Date.XYC_ChongZhiDuoShao += how;
+                C_pan_XingYunCao.changeXingYunCao(how);
+                C_Client.show_buyXYC(how);
+            }
             // Returning Complete tells Unity IAP the transaction is finished, so it is not
             // delivered again on the next launch.
             return PurchaseProcessingResult.Complete;

@@ -1,0 +1,90 @@
+// Stand-in for Unity's UI (UnityEngine.UI) and events (UnityEngine.Events): the components hold what
+// the game sets; the host reads them to print the screen and invokes their events for a click.
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public abstract class UnityEventBase
+    {
+        internal abstract UnityEventBase Copy();
+    }
+
+    public class UnityEvent : UnityEventBase
+    {
+        List<UnityAction> calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) { calls.Add(call); }
+        public void RemoveListener(UnityAction call) { calls.Remove(call); }
+        public void RemoveAllListeners() { calls.Clear(); }
+        public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
+        internal override UnityEventBase Copy()
+        {
+            var copy = (UnityEvent)MemberwiseClone();
+            copy.calls = new List<UnityAction>(calls);
+            return copy;
+        }
+    }
+
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+        public void RemoveAllListeners() { calls.Clear(); }
+        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
+        internal override UnityEventBase Copy()
+        {
+            var copy = (UnityEvent<T0>)MemberwiseClone();
+            copy.calls = new List<UnityAction<T0>>(calls);
+            return copy;
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
+        public Sprite overrideSprite;
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+        public UnityEvent onClick = new UnityEvent();
+    }
+
+    public class Toggle : Behaviour
+    {
+        bool _isOn;
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
+        public bool isOn
+        {
+            get { return _isOn; }
+            set
+            {
+                if (_isOn == value) return;
+                _isOn = value;
+                onValueChanged.Invoke(value);
+            }
+        }
+    }
+
+    public class InputField : Behaviour
+    {
+        public string text = "";
+    }
+}
