@@ -23,8 +23,10 @@ public abstract class GameTest : IDisposable
         {
             if (type.ContainsGenericParameters) continue;
             foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                if (!f.IsLiteral) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-            type.TypeInitializer?.Invoke(null, null);
+                if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+            // Runs the static initialisers again, as a new process would (reflection's Invoke won't).
+            if (type.TypeInitializer != null)
+                unsafe { ((delegate*<void>)type.TypeInitializer.MethodHandle.GetFunctionPointer())(); }
         }
         WWW.BaseAddress = baseAddress;
         PlayerPrefs.FilePath = prefsFile;
@@ -54,8 +56,12 @@ public abstract class GameTest : IDisposable
         Engine.Step();
     }
 
+    /// <summary>The screen as the player's `show` prints it (under one object, or whole).</summary>
     protected static string Screen(string nameOrPath = null)
     {
-        return Scenes.Show(nameOrPath == null ? null : Scenes.Find(nameOrPath));
+        if (nameOrPath != null) return Scenes.Show(Scenes.Find(nameOrPath));
+        string all = "";
+        foreach (GameObject root in Engine.Roots) all += Scenes.Show(root);
+        return all;
     }
 }
