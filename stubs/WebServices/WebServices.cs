@@ -34,7 +34,7 @@ namespace StandIns
                     while (true)
                     {
                         TcpClient client = listener.AcceptTcpClient();
-                        ThreadPool.QueueUserWorkItem(_ => Serve(client));
+                        new Thread(() => Serve(client)) { IsBackground = true }.Start();
                     }
                 }) { IsBackground = true }.Start();
                 return address;
