@@ -30,7 +30,6 @@ namespace UnityEngine
         /// <summary>The lines GUILayout.Label put on the screen in the last frame.</summary>
         public static readonly List<string> GuiLines = new List<string>();
         public static bool HasQuit { get; internal set; }
-        public static int FrameCount { get; private set; }
 
         public static List<GameObject> Roots
         {
@@ -86,9 +85,7 @@ namespace UnityEngine
         public static void Step()
         {
             if (HasQuit) return;
-            FrameCount++;
             float now = (float)clock.Elapsed.TotalSeconds;
-            Time.deltaTime = now - Time.time;
             Time.time = now;
             lock (keysReleased) { keysUp = keysReleased; keysReleased = new HashSet<KeyCode>(); }
             foreach (MonoBehaviour b in behaviours.ToArray())
@@ -267,7 +264,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
         public static float realtimeSinceStartup { get { return (float)Engine.clock.Elapsed.TotalSeconds; } }
     }
 
@@ -278,7 +274,6 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get { return 720; } }
         public static int height { get { return 1280; } }
     }
 
@@ -297,7 +292,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.Error.WriteLine(message); }
-        public static void LogWarning(object message) { Console.Error.WriteLine(message); }
         public static void LogError(object message) { Console.Error.WriteLine(message); }
     }
 

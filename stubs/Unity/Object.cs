@@ -26,18 +26,6 @@ namespace UnityEngine
         public override string ToString() { return name; }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            T copy = Instantiate(original);
-            Engine.GameObjectOf(copy).transform.SetParent(parent, false);
-            return copy;
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Instantiate(original);
-            Engine.GameObjectOf(copy).transform.position = position;
-            return copy;
-        }
         public static Object Instantiate(Object original)
         {
             GameObject source = Engine.GameObjectOf(original);
@@ -179,17 +167,6 @@ namespace UnityEngine
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public T GetComponentInChildren<T>()
-        {
-            T own = GetComponent<T>();
-            if (own != null) return own;
-            foreach (Transform child in transform.children)
-            {
-                T found = child.GetComponentInChildren<T>();
-                if (found != null) return found;
-            }
-            return default(T);
-        }
     }
 
     public class Behaviour : Component
@@ -205,7 +182,6 @@ namespace UnityEngine
                 if (value && this is MonoBehaviour mb && gameObject.inScene && gameObject.activeInHierarchy) Engine.Wake(mb);
             }
         }
-        public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -219,7 +195,6 @@ namespace UnityEngine
             co.Advance();
             return co;
         }
-        public void StopAllCoroutines() { foreach (Coroutine c in Engine.coroutines) if (c.owner == this) c.done = true; }
         public static void print(object message) { Debug.Log(message); }
     }
 
@@ -229,14 +204,12 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Quaternion rotation = Quaternion.identity;
 
         public Transform parent { get { return _parent; } set { SetParent(value, true); } }
         public Transform root { get { return _parent == null ? this : _parent.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
-        public int GetSiblingIndex() { return _parent == null ? 0 : _parent.children.IndexOf(this); }
 
         public Vector3 lossyScale
         {
@@ -270,12 +243,6 @@ namespace UnityEngine
             if (_parent == null) return;
             _parent.children.Remove(this);
             _parent.children.Add(this);
-        }
-        public void SetAsFirstSibling()
-        {
-            if (_parent == null) return;
-            _parent.children.Remove(this);
-            _parent.children.Insert(0, this);
         }
 
         public Transform Find(string path)

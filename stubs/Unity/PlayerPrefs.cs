@@ -1,7 +1,6 @@
 // Stand-in for Unity's PlayerPrefs: keys kept in a JSON file whose path the setting FilePath gives
 // (in memory only while it is unset), written at the end of a frame that changed them and on quit.
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Text.Json;
 
@@ -35,24 +34,12 @@ namespace UnityEngine
         static void Set(string key, string value) { Keys[key] = value; dirty = true; }
 
         public static void SetString(string key, string value) { Set(key, value); }
-        public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
         public static string GetString(string key, string defaultValue = "")
         {
             return Keys.TryGetValue(key, out string v) ? v : defaultValue;
         }
-        public static int GetInt(string key, int defaultValue = 0)
-        {
-            return Keys.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
-        }
-        public static float GetFloat(string key, float defaultValue = 0)
-        {
-            return Keys.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
-        }
         public static bool HasKey(string key) { return Keys.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Keys.Remove(key)) dirty = true; }
         public static void DeleteAll() { Keys.Clear(); dirty = true; }
-        public static void Save() { dirty = true; Flush(); }
 
         internal static void Flush()
         {
