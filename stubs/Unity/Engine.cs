@@ -41,15 +41,17 @@ namespace UnityEngine
         /// <summary>Destroys the scene's objects and builds the named one, waking its scripts after the build.</summary>
         public static void LoadScene(string name)
         {
-            foreach (GameObject o in objects.ToArray()) Kill(o);
-            objects.Clear();
-            behaviours.Clear();
-            coroutines.Clear();
-            destroys.Clear();
+            DestroyAll();
             loading = true;
             try { SceneBuilder?.Invoke(name); }
             finally { loading = false; }
             foreach (GameObject o in objects.ToArray()) if (o.transform.parent == null) Activate(o);
+        }
+
+        static void DestroyAll()
+        {
+            foreach (GameObject o in objects.ToArray()) Kill(o);
+            objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroys.Clear();
         }
 
         /// <summary>Takes an object and its descendants out of the scene: it becomes a prefab.</summary>
@@ -58,8 +60,7 @@ namespace UnityEngine
         /// <summary>Tests: destroys everything at once and forgets a quit.</summary>
         public static void Reset()
         {
-            foreach (GameObject o in objects.ToArray()) Kill(o);
-            objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroys.Clear();
+            DestroyAll();
             sceneToLoad = null;
             HasQuit = false;
         }

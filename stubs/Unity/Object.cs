@@ -50,9 +50,7 @@ namespace UnityEngine
             foreach (Component c in source.components)
             {
                 if (c is Transform) continue;
-                Component n;
-                if (c is MonoBehaviour) n = (Component)Activator.CreateInstance(c.GetType(), true);
-                else n = (Component)c.MemberwiseClone();
+                var n = (Component)Activator.CreateInstance(c.GetType(), true);
                 n.gameObject = copy;
                 copy.components.Add(n);
                 map[c] = n;
