@@ -1,6 +1,6 @@
-// The player: the host's part of the game's Unity build. It takes its settings, starts the stand-in web
-// services, loads Scene_null (the build's first scene), runs the frame loop in real time and plays the
-// lines typed on standard input (see README).
+// The player: the host's part of the game's Unity build. It takes its settings (the save's and the Bmob
+// store's files), starts the stand-in web services, loads Scene_null (the build's first scene), runs the
+// frame loop in real time and plays the lines typed on standard input (see README).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -15,8 +15,9 @@ static class Program
     static void Main()
     {
         Console.OutputEncoding = System.Text.Encoding.UTF8;
-        PlayerPrefs.FilePath = Environment.GetEnvironmentVariable("GAME_PREFS")
-            ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".idlegame", "prefs.json");
+        string home = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".idlegame");
+        PlayerPrefs.FilePath = Environment.GetEnvironmentVariable("GAME_PREFS") ?? Path.Combine(home, "prefs.json");
+        cn.bmob.io.BmobUnity.FilePath = Environment.GetEnvironmentVariable("GAME_BMOB") ?? Path.Combine(home, "bmob.json");
         WWW.BaseAddress = StandIns.WebServices.Start();
         Engine.SceneBuilder = Scenes.Build;
         Engine.LoadScene("Scene_null");
@@ -58,6 +59,7 @@ static class Program
                     foreach (string l in Engine.GuiLines) Console.WriteLine("GUI: " + l);
                     break;
                 case "click":
+                    Engine.Step(); // the pending Starts run first, as in a frame that handles a click
                     var before = Active();
                     Get<Button>(arg).onClick.Invoke();
                     int shown = 0;
@@ -71,8 +73,9 @@ static class Program
                     t.isOn = !t.isOn;
                     Console.WriteLine(arg + (t.isOn ? " (on)" : " (off)"));
                     break;
+                case "scroll": Scenes.Scroll(arg ?? "", float.Parse(w.Length > 2 ? w[2] : "", System.Globalization.CultureInfo.InvariantCulture)); Console.WriteLine("ok"); break;
                 case "type": Get<InputField>(arg).text = w.Length > 2 ? w[2] : ""; Console.WriteLine("ok"); break;
-                default: Console.WriteLine("commands: click NAME, toggle NAME, type NAME TEXT, key Escape, wait SECONDS, show [NAME], quit"); break;
+                default: Console.WriteLine("commands: click NAME, toggle NAME, type NAME TEXT, scroll NAME DY, key Escape, wait SECONDS, show [NAME], quit"); break;
             }
         }
         catch (Exception e) when (e is ArgumentException || e is FormatException) { Console.WriteLine("error: " + e.Message); }

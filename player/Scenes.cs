@@ -144,25 +144,34 @@ public static partial class Scenes
         zy.img_ziYuan = Img("img_ziYuan", sold);
         Btn("btn_ToBuild", sold, zy.click_ToBuild);
 
-        // The clover shop; the visibility controller keeps its fixed entries on while they are in view.
+        // The clover shop; the visibility controller keeps its fixed entries (those never destroyed) on while
+        // they are in view. The entries stand in a column 87 apart from the top of a content taller than the
+        // 520-high viewport, as its layout group would put them; `scroll Content_shop DY` drags it.
         ScreenVisibleController view = Add<ScreenVisibleController>("Viewport_shop", pXyc);
-        Transform items = (xyc.Content_showSoldier = Go("Content_shop", view.transform)).transform;
+        ((RectTransform)view.transform).sizeDelta = new Vector2(620, 520);
+        var items = (RectTransform)(xyc.Content_showSoldier = Go("Content_shop", view.transform)).transform;
+        items.sizeDelta = new Vector2(620, 1315);
+        items.pivot = new Vector2(0.5f, 1);
+        items.anchoredPosition = new Vector2(0, 260);
         xyc.txt_XingYunCao_num_public = Txt("txt_XingYunCao_num", pXyc);
         Btn("btn_open_BuyXYC", pXyc, xyc.click_open_BuyXYC);
         Btn("btn_show_Img_shengQi", pXyc, sq.click_show_Img_shengQi);
-        xyc.txt_yiDuiJinBi_num_public = Txt("txt_yiDuiJinBi_num", items);
-        xyc.img_XYC_HuangJinZhiXin = Img("img_XYC_HuangJinZhiXin", items);
-        xyc.txt_TV_public = Txt("txt_TV", items);
-        xyc.txt_FX_public = Txt("txt_FX", items);
         Button[] fixedItems = {
+            Btn("btn_WatchTV", items, xyc.click_WatchTV), Btn("btn_toShare", items, share.toShare),
             Btn("btn_xyc_yiDuiJinBi", items, xyc.xyc_yiDuiJinBi), Btn("btn_xyc_tianCiBaoXiang", items, xyc.xyc_tianCiBaoXiang),
             Btn("btn_xyc_xingYunGuYong", items, xyc.xyc_xingYunGuYong), Btn("btn_xyc_nengLiangYaoJi", items, xyc.xyc_nengLiangYaoJi),
-            Btn("btn_xyc_HuangJinZhiXin", xyc.img_XYC_HuangJinZhiXin.transform, xyc.xyc_HuangJinZhiXin), Btn("btn_xyc_ShengQi", items, xyc.xyc_ShengQi),
-            Btn("btn_WatchTV", items, xyc.click_WatchTV), Btn("btn_toShare", items, share.toShare) };
+            Btn("btn_xyc_ShengQi", items, xyc.xyc_ShengQi) };
         foreach (Button b in fixedItems) view.list.Add(b.GetComponent<RectTransform>());
+        xyc.txt_TV_public = Txt("txt_TV", fixedItems[0].transform);
+        xyc.txt_FX_public = Txt("txt_FX", fixedItems[1].transform);
+        xyc.txt_yiDuiJinBi_num_public = Txt("txt_yiDuiJinBi_num", fixedItems[2].transform);
+        xyc.img_XYC_HuangJinZhiXin = Img("img_XYC_HuangJinZhiXin", items);
+        Btn("btn_xyc_HuangJinZhiXin", xyc.img_XYC_HuangJinZhiXin.transform, xyc.xyc_HuangJinZhiXin);
         xyc.img_XYC_yongBing = Arr(7, i => Img("img_XYC_yongBing" + i, items));
         xyc.txt_YongBingHuaFei = Arr(7, i => Txt("txt_YongBingHuaFei" + i, xyc.img_XYC_yongBing[i].transform));
         Arr(7, i => Btn("btn_xyc_toGuYong" + i, xyc.img_XYC_yongBing[i].transform, () => xyc.xyc_toGuYong(i)));
+        int place = 0;
+        foreach (RectTransform entry in items) { entry.sizeDelta = new Vector2(600, 80); entry.anchoredPosition = new Vector2(0, -45 - 87 * place++); }
         Transform buy = (xyc.Image_BuyXYC = Img("Image_BuyXYC", pXyc, false)).transform;
         xyc.txt_XingYunCao_num_public_Buy = Txt("txt_XingYunCao_num_Buy", buy);
         Btn("btn_BuyConsumable", buy, shop.BuyConsumable); Btn("btn_BuyConsumable_two", buy, shop.BuyConsumable_two);

@@ -1,5 +1,5 @@
 // The player's view of the screen: finding an active object by name or path, and printing the active
-// objects as text (the `show` command).
+// objects as text (the `show` command), and dragging one (the `scroll` command).
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -42,6 +42,13 @@ public static partial class Scenes
         if (!t.gameObject.activeSelf) return;
         if (t.name == name) found.Add(t.gameObject);
         if (deep) foreach (Transform c in t) Collect(c, name, found, true);
+    }
+
+    /// <summary>Moves the active object's anchored position up by dy, as a drag on its scroll view does.</summary>
+    public static void Scroll(string nameOrPath, float dy)
+    {
+        var moved = (RectTransform)(Find(nameOrPath) ?? throw new System.ArgumentException("no active object " + nameOrPath)).transform;
+        moved.anchoredPosition = new Vector2(moved.anchoredPosition.x, moved.anchoredPosition.y + dy);
     }
 
     /// <summary>

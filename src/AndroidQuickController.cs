@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class AndroidQuickController : MonoBehaviour
 {
-    float doubleClickStart = 0;
+    float doubleClickStart = float.MinValue;
     float doubleClickTime = 2;
 
     void Start()
@@ -22,8 +22,6 @@ public class AndroidQuickController : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            // Before the first press doubleClickStart is 0, so a press in the first two seconds
-            // after launch quits at once.
             if (Time.time - doubleClickStart > doubleClickTime)
             {
                 doubleClickStart = Time.time;

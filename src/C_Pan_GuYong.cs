@@ -187,7 +187,7 @@ public class C_pan_GuYong : MonoBehaviour
     {
         txt_soldierInfo[0].text = who.Description;
         txt_soldierInfo[1].text = "攻击力：" + who.ATK;
-        txt_soldierInfo[2].text = "攻击间隔：" + who.AttCD;
+        txt_soldierInfo[2].text = "攻击间隔：" + who.AttCD.ToString("G15");
         txt_soldierInfo[3].text = "技能：[" + who.Skills[0].SkillName + "]";
         // Slot 0 must hold a skill; slots 1-3 may be null and are skipped when they are.
         if (who.Skills[1] != null)

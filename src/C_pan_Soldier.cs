@@ -125,7 +125,7 @@ public class C_pan_Soldier : MonoBehaviour {
         //修改等级、攻击力、攻击CD（攻击间隔）
         img.transform.Find("txt_lv_num").GetComponent<Text>().text = C_Date.Soldiers[wherex].LV.ToString();
         img.transform.Find("txt_atk_num").GetComponent<Text>().text = string.Format("{0:N0}", C_Date.Soldiers[wherex].ATK);
-        img.transform.Find("txt_attcd_num").GetComponent<Text>().text = C_Date.Soldiers[wherex].AttCD.ToString() + " 秒";
+        img.transform.Find("txt_attcd_num").GetComponent<Text>().text = C_Date.Soldiers[wherex].AttCD.ToString("G15") + " 秒";
 
 
         BaseSoldierClass who = C_Date.Soldiers[wherex];
@@ -201,7 +201,7 @@ public class C_pan_Soldier : MonoBehaviour {
 
         info_txts[5].text = "升级攻击速度 等级" + who.costAttCD_LV;
         // Previews the next speed step with the same 1% rule upAttCD applies.
-        info_txts[6].text = "攻击间隔 -" + theFourLittleNum(who.AttCD * 0.01) + " 秒";
+        info_txts[6].text = "攻击间隔 -" + theFourLittleNum(who.AttCD * 0.01).ToString("G15") + " 秒";
         info_txts[7].text = string.Format("{0:0,0}", who.costGold_costAttCD);
         if (C_Date.Gold < who.costGold_costAttCD) {
             info_txts[7].GetComponent<Text>().color = Color.red;

@@ -589,8 +589,8 @@ public class C_pan_XingYunCao : MonoBehaviour//商店中，幸运草购买部分
     }
     private void buyEffect_xyc_HuangJinZhiXin()//通过这里的调用，可以把loadGame的方法也能实现
     {
-        // This is additive. Calling it twice in one session gives +40%.
         C_Date.Gold_CanShu += 0.2f;//金币获取额外增加20%
+        Destroy(img_XYC_HuangJinZhiXin.gameObject);//恒有购买，销毁图片
     }
 
     //购买圣器

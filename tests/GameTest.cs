@@ -9,12 +9,14 @@ using Xunit;
 
 /// <summary>
 /// Each test starts the game as a new process would: no objects, the game's statics as at load, an
-/// empty save file of its own, and the host's scene builder and web services.
+/// empty save file and Bmob store of its own, and the host's scene builder and web services.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
     static readonly string baseAddress = StandIns.WebServices.Start();
-    protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid() + ".json");
+    protected readonly string folder = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
+    protected string prefsFile { get { return Path.Combine(folder, "prefs.json"); } }
+    protected string cloudFile { get { return Path.Combine(folder, "bmob.json"); } }
 
     protected GameTest()
     {
@@ -30,14 +32,15 @@ public abstract class GameTest : IDisposable
         }
         WWW.BaseAddress = baseAddress;
         PlayerPrefs.FilePath = prefsFile;
+        cn.bmob.io.BmobUnity.FilePath = cloudFile;
         Engine.SceneBuilder = Scenes.Build;
     }
 
     public void Dispose()
     {
         Engine.Reset();
-        PlayerPrefs.FilePath = null;
-        if (File.Exists(prefsFile)) File.Delete(prefsFile);
+        PlayerPrefs.FilePath = cn.bmob.io.BmobUnity.FilePath = null;
+        if (Directory.Exists(folder)) Directory.Delete(folder, true);
     }
 
     /// <summary>Starts Scene_Main as the player does and lets its Starts and first timers run.</summary>
@@ -47,9 +50,10 @@ public abstract class GameTest : IDisposable
         Engine.Run(seconds);
     }
 
-    /// <summary>Clicks the active object's Button, as the player's `click` does, then runs a frame.</summary>
+    /// <summary>Clicks the active object's Button after a frame, as the player's `click` does, then runs a frame.</summary>
     protected static void Click(string nameOrPath)
     {
+        Engine.Step();
         GameObject go = Scenes.Find(nameOrPath);
         Assert.True(go != null, nameOrPath + " is not on the screen");
         go.GetComponent<Button>().onClick.Invoke();

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobsProgressTests : GameTest
+public class JobsProgressTests : NextStartTest
 {
     [Fact]
     public void BeatingABossRewardsAndBringsTheNextOneAndTheLastEndsTheGameWithScoresSent()
@@ -25,16 +25,7 @@ public class JobsProgressTests : GameTest
         Assert.Contains("[地狱三头犬]", Screen("btn_theBoss"));
         Assert.Equal("ALLNumHPs = 300000000", Screen("ALLNumHPs").Trim());
 
-        C_Date.WhichBOSS = 13;
-        C_Date.HP = 1;
-        C_Date.ATK_u = 10;
-        Click("btn_theBoss");
-        Engine.Run(1.1);
-        Assert.Contains("成功打倒BOSS圣空龙！", Screen("img_News_OldBOSS"));
-        Click("btn_oldBOSSOK");
-        Scenes.Find("Image_PlayerName_Panel/input").GetComponent<InputField>().text = "屠龙者";
-        C_Date.GameTime = 3153600;
-        Click("Image_PlayerName_Panel/button");
+        EndTheGame("屠龙者", 3153600);
         Assert.Null(Scenes.Find("Image_PlayerName_Panel"));
         string end = Screen("img_News_NewBOSS");
         Assert.Contains("剧终", end);
@@ -44,24 +35,36 @@ public class JobsProgressTests : GameTest
         Assert.Contains(C_Date.leaderBoardDic["com.miraLin.daboss.PHBScore"], r => r.playerName == "屠龙者" && r.score.ToString() == "100000");
     }
 
+    /// <summary>Beats the last boss by a tap (it takes a tenth) and ends the game under that name after that many seconds of play.</summary>
+    static void EndTheGame(string name, int gameTime)
+    {
+        C_Date.WhichBOSS = 13;
+        C_Date.HP = 1;
+        C_Date.ATK_u = 10;
+        Click("btn_theBoss");
+        Engine.Run(1.1);
+        Assert.Contains("成功打倒BOSS圣空龙！", Screen("img_News_OldBOSS"));
+        Click("btn_oldBOSSOK");
+        Scenes.Find("Image_PlayerName_Panel/input").GetComponent<InputField>().text = name;
+        C_Date.GameTime = gameTime;
+        Click("Image_PlayerName_Panel/button");
+    }
+
     [Fact]
-    public void LeaderboardShowsRankNameAndScoreOfTheChosenBoard()
+    public void LeaderboardShowsTheScoresOfEveryRunByRankOnTheChosenBoard()
     {
         StartGame();
-        GameCenterManager store = Scenes.Find("Canvas").GetComponent<GameCenterManager>();
-        C_Date.playerName = "乙";
-        store.ReportScore("com.miraLin.daboss.PHBsoldier", 7000000000000000000);
-        C_Date.playerName = "甲";
-        store.ReportScore("com.miraLin.daboss.PHBsoldier", 8000000000000000000);
-        C_Win_New win = Scenes.Find("Canvas").GetComponent<C_Win_New>();
-        win.img_background_win_public.gameObject.SetActive(true);
-        win.img_News_NewBOSS_public.gameObject.SetActive(true);
-        win.btn_PHB_public.gameObject.SetActive(true);
+        C_Date.Soldiers[0].ATK = 1000;
+        EndTheGame("甲", 3153600);
+        Application.Quit();
+        StartAgain(save: "second.json");
+        EndTheGame("乙", 1576800);
         Click("btn_PHB");
-        Assert.NotNull(Scenes.Find("pan_PHB"));
+        Assert.Equal("prefab(Clone)\n  rank \"1\"\n  name \"乙\"\n  score \"200000\"\n", Screen("pan_PHB/content/prefab(Clone)").Replace("\r", ""));
+        Assert.Equal("prefab(Clone)\n  rank \"2\"\n  name \"甲\"\n  score \"100000\"\n", Screen("pan_PHB/content/prefab(Clone)[1]").Replace("\r", ""));
         Click("btn_PHBsoldier");
-        Assert.Equal("prefab(Clone)\n  rank \"1\"\n  name \"甲\"\n  score \"8000000000000000000\"\n", Screen("pan_PHB/content/prefab(Clone)").Replace("\r", ""));
-        Assert.Equal("prefab(Clone)\n  rank \"2\"\n  name \"乙\"\n  score \"7000000000000000000\"\n", Screen("pan_PHB/content/prefab(Clone)[1]").Replace("\r", ""));
+        Assert.Contains("name \"甲\"\n  score \"500\"", Screen("pan_PHB/content/prefab(Clone)").Replace("\r", ""));
+        Assert.Contains("name \"乙\"\n  score \"0\"", Screen("pan_PHB/content/prefab(Clone)[1]").Replace("\r", ""));
         Click("btn_close_PHB");
         Assert.Null(Scenes.Find("pan_PHB"));
     }

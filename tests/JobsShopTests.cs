@@ -88,6 +88,9 @@ public class JobsShopTests : GameTest
         Assert.Contains("\"90\"", Screen("txt_XingYunCao_num_Buy"));
         Assert.Equal(90, (int)C_Date.XingYunCao);
         Assert.Equal(1, (int)C_Date.XYC_FirstBuy[0]);
+        StandInStore.PayNextPurchase();
+        Click("btn_BuyConsumable");
+        Assert.Equal((150, 150), ((int)C_Date.XingYunCao, (int)C_Date.XYC_ChongZhiDuoShao));
     }
 
     [Fact]

@@ -48,6 +48,9 @@ public class JobsSoldierTests : GameTest
         Assert.Contains("txt_lv_num \"3\"", Screen("Content_showSoldier"));
         Assert.Contains("txt_attcd_num \"1.98 秒\"", Screen("Content_showSoldier"));
         Assert.Contains("\"升级攻击速度 等级2\"", Screen("info_txts5"));
+        Click("btn_Up_costAttCD");
+        Click("btn_Up_costAttCD");
+        Assert.Contains("txt_attcd_num \"1.9406 秒\"", Screen("Content_showSoldier"));
         C_Date.Gold = 5;
         Click("btn_upATK");
         Assert.Contains("金币 不足。", Screen());

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -10,13 +11,15 @@ public abstract class NextStartTest : GameTest
     sealed class NewProcess : GameTest { }
 
     /// <summary>
-    /// Resets as a new process (GameTest's constructor), keeps only this test's save file, starts Scene_Main,
-    /// and runs on (up to 3 s) until the object waitFor is up: the time service answers in the background.
+    /// Resets as a new process (GameTest's constructor), keeps this test's Bmob store and save file (or takes
+    /// a second one), starts Scene_Main, and runs on (up to 3 s) until the object waitFor is up: the time
+    /// service answers in the background.
     /// </summary>
-    protected void StartAgain(double seconds = 0.5, string waitFor = null)
+    protected void StartAgain(double seconds = 0.5, string waitFor = null, string save = "prefs.json")
     {
         new NewProcess();
-        PlayerPrefs.FilePath = prefsFile;
+        PlayerPrefs.FilePath = Path.Combine(folder, save);
+        cn.bmob.io.BmobUnity.FilePath = cloudFile;
         StartGame(seconds);
         for (int i = 0; i < 60 && waitFor != null && Scenes.Find(waitFor) == null; i++) Engine.Run(0.05);
     }
@@ -119,7 +122,6 @@ public class JobsSystemTests : NextStartTest
     public void EscapeTwiceQuitsAfterANotice()
     {
         StartGame();
-        Engine.Run(2.1 - Time.time); // Time.time counts from the process start; a press in its first 2 s quits at once
         Engine.PressKey(KeyCode.Escape);
         Engine.Step();
         Assert.Contains("再次点击将退出应用", Screen());
@@ -149,18 +151,15 @@ public class JobsSystemTests : NextStartTest
     }
 
     [Fact]
-    public void ShopItemsScrolledOutOfViewAreHidden()
+    public void ShopEntriesBelowTheViewAreHiddenUntilScrolledIn()
     {
         StartGame();
         Click("btn_xingYunCao");
-        Transform content = Scenes.Find("Content_shop").transform;
-        content.localPosition = new Vector3(0, 2000, 0);
+        Assert.NotNull(Scenes.Find("btn_WatchTV"));
+        Assert.Null(Scenes.Find("btn_xyc_ShengQi"));
+        Scenes.Scroll("Content_shop", 300);
         Engine.Step();
         Assert.Null(Scenes.Find("btn_WatchTV"));
-        Assert.Null(Scenes.Find("btn_xyc_ShengQi"));
-        content.localPosition = Vector3.zero;
-        Engine.Step();
-        Assert.NotNull(Scenes.Find("btn_WatchTV"));
         Assert.NotNull(Scenes.Find("btn_xyc_ShengQi"));
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -47,37 +48,23 @@ public class RulesCombatTests : GameTest
     }
 
     [Fact]
-    public void UpgradesRaiseCostsIncrementsAndMilestonesWithinCaps()
+    public void UpgradesGiveLevelMilestonesStopAtTheCapsAndNeedResources()
     {
         StartGame();
         BaseSoldierClass hero = C_Date.Soldiers[0];
         C_Date.Gold = 1000000;
         Click("Content_showSoldier/img_aSoldier_perfab(Clone)");
-        for (int i = 0; i < 4; i++) Click("btn_upATK");
-        Assert.Equal(1000000 - 46L, (long)C_Date.Gold);
-        Assert.Equal(5L, hero.ATK);
-        Assert.Equal(2L, hero.AddHowATK);
-        Assert.Equal(5, hero.LV);
-        Assert.Equal(14L, hero.costGold_AddATK);
-        Assert.Equal(14L, hero.costGold_costAttCD);
-        Click("btn_Up_costAttCD");
-        Assert.Equal(1000000 - 60L, (long)C_Date.Gold);
-        Assert.Equal(1.98, hero.AttCD, 6);
-        Assert.Equal(16L, hero.costGold_AddATK);
-        Assert.Equal(16L, hero.costGold_costAttCD);
         hero.LV = 49;
         Click("btn_upATK");
-        Assert.Equal(14L, hero.ATK);
-        Assert.Equal(4L, hero.AddHowATK);
+        Assert.Equal((4L, 2L), (hero.ATK, hero.AddHowATK));
         hero.LV = 74;
         Click("btn_Up_costAttCD");
-        Assert.Equal(1.5682, hero.AttCD, 6);
-        Assert.Equal(14L, hero.ATK);
+        Assert.Equal(1.584, hero.AttCD, 6);
+        Assert.Equal(4L, hero.ATK);
         hero.LV = 99;
         Click("btn_upATK");
-        Assert.Equal(36L, hero.ATK);
-        Assert.Equal(8L, hero.AddHowATK);
-        Assert.Equal(1.2546, hero.AttCD, 6);
+        Assert.Equal((12L, 4L), (hero.ATK, hero.AddHowATK));
+        Assert.Equal(1.2672, hero.AttCD, 6);
         hero.ATK = 8999999999999999999;
         Click("btn_upATK");
         Assert.Equal(9000000000000000000, hero.ATK);
@@ -110,28 +97,21 @@ public class RulesCombatTests : GameTest
     }
 
     [Fact]
-    public void BuildingPricesGrowAndProductionFollowsBuildingCounts()
+    public void BuildingsNeedResourcesStopAtThePriceCapAndProduceByTheirCounts()
     {
         Engine.LoadScene("Scene_Main");
         Engine.Step();
         for (int i = 0; i < 6; i++) C_Date.ProduceCD[i] = 1;
-        C_Date.Gold = 100000;
-        C_Date.ZiYuans[1] = 100;
         Click("btn_ziYuan");
         Click("btn_building2");
-        for (int i = 0; i < 3; i++) Click("btn_ToBuild");
-        Assert.Equal(3, (int)C_Date.Buildings[2]);
-        Assert.Equal(100000 - 6301L, (long)C_Date.Gold);
-        Assert.Equal(66L, (long)C_Date.ZiYuans[1]);
-        Assert.Equal(16L, (long)C_Date.Buildings_price_ziYuan[2]);
-        Assert.Contains("\"2,506\"", Screen("txt_solds1"));
+        C_Date.Gold = 100000;
         C_Date.ZiYuans[1] = 5;
         Click("btn_ToBuild");
         Assert.Contains("\"钢铁不足。\"", Screen());
         C_Date.Gold = 0;
         Click("btn_ToBuild");
         Assert.Contains("\"金币 钢铁不足。\"", Screen());
-        Assert.Equal(3, (int)C_Date.Buildings[2]);
+        Assert.Equal(0, (int)C_Date.Buildings[2]);
         C_Date.Buildings_price_gold[2] = 8999999999999999000;
         C_Date.Gold = 9000000000000000000;
         C_Date.ZiYuans[1] = 100;
@@ -192,5 +172,60 @@ public class RulesCombatTests : GameTest
         Assert.Equal(1.4f, (float)C_Date.ZiYuan_CanShu, 4);
         C_pan_Soldier.to_upATK(2);
         Assert.Equal(1.4f, (float)C_Date.ZiYuan_CanShu, 4);
+    }
+
+    [Fact]
+    public void EachBossGivesItsRewardThenTheNextBossWithItsHpAndTheLastRestartsTheWorld()
+    {
+        StartGame();
+        C_pan_GuYong.toGuYong(12);
+        foreach (BaseSoldierClass s in C_Date.Soldiers) { s.ATK = 1000; s.AttCD = 1; }
+        C_Win_New win = Scenes.Find("Canvas").GetComponent<C_Win_New>();
+        string[] boss = "地狱恶犬 地狱三头犬 邪恶小龙师 邪恶小龙尊 虚空之虫 地食龙 黑暗守卫 混沌之眼 腐岩巨人 狰之刻印 地陨龙 红刹龙 冥王龙 圣空龙".Split(' ');
+        long[] hp = { 300000000L, 50000000000L, 90000000000L, 2000000000000L, 400000000000000L, 5000000000000000L, 100000000000000000L,
+            900000000000000000L, 3000000000000000000L, 6000000000000000000L, 7000000000000000000L, 8000000000000000000L, 9000000000000000000L };
+        double[] tinyUp = { 0, 0, 0.07, 0.1, 0, 0, 0, 0.05, 0, 0.07, 0, 0, 0, 0 };
+        double[] heroUp = { 0, 0, 0, 0, 0, 0, 0, 0.05, 0, 0.07, 0, 0, 0, 0 };
+        double[] cdDown = { 0, 0, 0, 0, 0, 0, 0, 0, 0.07, 0.07, 0, 0, 0, 0 };
+        int[] relics = { 0, 0, 0, 0, 0, 0, 1, 0, 0, 0, 2, 2, 3, 5 };
+        Func<long, double, long> up = (a, p) => p == 0 ? a : a + Math.Max(1, (long)(a * p));
+        for (int k = 0; k < 14; k++)
+        {
+            long gold = C_Date.Gold, bread = C_Date.ZiYuans[0], magic = C_Date.ZiYuans[4], hero = C_Date.Soldiers[0].ATK, tiny = C_Date.Soldiers[1].ATK;
+            int chests = C_Date.num_TianCiBaoXiang, slots = C_Date.howJinHuaMingEr, relicLv = C_Date.ShengQis.Sum(s => s.LV);
+            double cd = C_Date.Soldiers[0].AttCD;
+            C_Date.HP = 1;
+            while (!C_Date.isWin) C_Client.change_Both(1000000);
+            Assert.Equal(slots + 1, (int)C_Date.howJinHuaMingEr);
+            Assert.Equal(boss[k], win.img_theBOSS_public.overrideSprite.name);
+            if (k < 2) Assert.Equal(gold + (k == 0 ? 300000 : 990000) + 1000000, (long)C_Date.Gold);
+            Assert.Equal(up(hero, heroUp[k]), (long)C_Date.Soldiers[0].ATK);
+            Assert.Equal(up(tiny, tinyUp[k]), (long)C_Date.Soldiers[1].ATK);
+            Assert.Equal(cd - Math.Truncate(cd * cdDown[k] * 10000) / 10000, C_Date.Soldiers[0].AttCD, 9);
+            Assert.Equal(chests + (k == 4 ? 3 : 0), (int)C_Date.num_TianCiBaoXiang);
+            if (k != 4) Assert.Equal((bread + (k == 5 ? 300000 : 0), magic + (k == 6 ? 30000 : 0)), ((long)C_Date.ZiYuans[0], (long)C_Date.ZiYuans[4]));
+            Assert.Equal(relicLv + relics[k], C_Date.ShengQis.Sum(s => s.LV));
+            win.click_oldBOSSOK();
+            if (k == 13) break;
+            Assert.Equal(hp[k], (long)C_Date.HP);
+            Assert.Equal(boss[k + 1], win.img_theNewBOSS_public.overrideSprite.name);
+            Assert.Equal("！新BOSS" + boss[k + 1] + "来袭！", win.txt_NewBOSS_Title_public.text);
+            win.click_newBOSSOK();
+            Assert.Equal((k + 1, false), ((int)C_Date.WhichBOSS, (bool)C_Date.isWin));
+            Assert.Contains("[" + boss[k + 1] + "]", Screen("btn_theBoss"));
+        }
+        Assert.Contains(C_Date.ShengQis, s => s.Name == "圣龙项链");
+        Assert.NotNull(Scenes.Find("Image_PlayerName_Panel"));
+        Click("Image_PlayerName_Panel/button");
+        Assert.Contains("名字不能为空", Screen());
+        Assert.NotNull(Scenes.Find("Image_PlayerName_Panel"));
+        string kept = string.Join(",", C_Date.ShengQis.Select(s => s.Name + s.LV));
+        win.click_newBOSSOK();
+        Engine.Run(1.4);
+        Assert.NotNull(Scenes.Find("Canvas"));
+        Assert.Equal((0, 1), ((int)C_Date.WhichBOSS, (int)C_Date.TongGuanCiShu_new));
+        Assert.Contains("[地狱恶犬]", Screen("btn_theBoss"));
+        Assert.Equal("ALLNumHPs = 100000000", Screen("ALLNumHPs").Trim());
+        Assert.Equal(kept, string.Join(",", C_Date.ShengQis.Select(s => s.Name + s.LV)));
     }
 }

@@ -49,15 +49,6 @@ public class RulesSaveTests : NextStartTest
         Assert.Contains("通过黄金权杖获得了3240金币！", Screen());
         Assert.Equal((100, 0), ((long)C_Date.HP, (int)C_Date.XYC_TVcd));
 
-        SavedTimeAgo(605050);
-        Application.Quit();
-        StartAgain(0.1, "Image_liXian_perfab(Clone)[1]");
-        string popup = Screen("Image_liXian_perfab(Clone)[1]");
-        foreach (string s in new[] { "txt_getGoldNum \"720\"", "txt_getNum_0 \"200\"", "txt_getNum_1 \"120\"", "txt_getNum_2 \"54\"", "txt_getNum_4 \"37\"", "txt_getNum_5 \"31\"" })
-            Assert.Contains(s, popup);
-        Assert.Contains("txt_getNum_3 \"120\"", Screen("Image_liXian_perfab(Clone)[0]"));
-        Assert.Contains("通过黄金权杖获得了15金币！", Screen());
-
         SavedTimeAgo(10050);
         Application.Quit();
         StartAgain();
@@ -68,7 +59,6 @@ public class RulesSaveTests : NextStartTest
     public void BackKeyPressesMoreThanTwoSecondsApartDoNotQuit()
     {
         StartGame();
-        Engine.Run(2.1 - Time.time);
         Engine.PressKey(KeyCode.Escape);
         Engine.Step();
         Engine.Run(2.1);

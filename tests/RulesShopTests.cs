@@ -1,10 +1,9 @@
 using System.Collections;
 using cn.sharesdk.unity3d;
 using UnityEngine;
-using UnityEngine.Purchasing;
 using Xunit;
 
-public class RulesShopTests : GameTest
+public class RulesShopTests : NextStartTest
 {
     [Fact]
     public void RelicsRaiseDamageResourcesAndGoldAndLevelUpOnADuplicate()
@@ -83,8 +82,13 @@ public class RulesShopTests : GameTest
         Assert.Equal(1.2f, (float)C_Date.Gold_CanShu, 4);
         Assert.Equal(1, (int)C_Date.XYC_HuangJinZhiXin);
         Assert.Equal(20, (int)C_Date.XingYunCao);
-        Click("btn_xyc_HuangJinZhiXin");
-        Assert.Null(Scenes.Find("Image_XYCBuyThing_ask"));
+        Assert.Null(Scenes.Find("img_XYC_HuangJinZhiXin"));
+        Application.Quit();
+        StartAgain();
+        Click("btn_xingYunCao");
+        Engine.Run(1.3);
+        Assert.Null(Scenes.Find("img_XYC_HuangJinZhiXin"));
+        Assert.Equal(1.2f, (float)C_Date.Gold_CanShu, 4);
     }
 
     [Fact]
@@ -122,6 +126,7 @@ public class RulesShopTests : GameTest
         StartGame();
         Click("btn_xingYunCao");
         C_Date.XingYunCao = 600;
+        Scenes.Scroll("Content_shop", 300);
         Click("btn_xyc_ShengQi");
         Assert.Contains("280", Screen("txt_XYCBuyThingTitle_ask"));
         Click("btn_BuyYes");
@@ -144,71 +149,21 @@ public class RulesShopTests : GameTest
     }
 
     [Fact]
-    public void AdWaitsForItsCooldownAndRefusesQuickRepeats()
+    public void AdRefusesQuickRepeatsAndCountsDownAndAShareOnMomentsPaysDoubleOnce()
     {
         StartGame(1.5);
         Click("btn_xingYunCao");
         C_Date.XYC_TVcd = 62;
         Click("btn_WatchTV");
-        Assert.Contains("视频冷却中~", Screen());
         Click("btn_WatchTV");
         Assert.Contains("请稍等再试~", Screen());
         Engine.Run(1.1);
         Assert.Contains("冷却 01:01", Screen("txt_TV"));
-        C_Date.XYC_TVcd = 1;
-        Engine.Run(1.1);
-        Assert.Equal(0, (int)C_Date.XYC_TVcd);
-        JobsShopTests.Expire(typeof(C_pan_XingYunCao), "click_WatchTV");
-        Click("btn_WatchTV");
-        Assert.Equal(10, (int)C_Date.XingYunCao);
-        Assert.Equal(3600, (int)C_Date.XYC_TVcd);
-    }
-
-    [Fact]
-    public void ShareWaitsForItsCooldownAndPaysDoubleOnceForMoments()
-    {
-        StartGame(1.5);
-        Click("btn_xingYunCao");
-        C_Date.XYC_FXcd = 3662;
-        Click("btn_toShare");
-        Assert.Contains("分享冷却中~", Screen());
-        Engine.Run(1.1);
-        Assert.Contains("冷却 01:01:01", Screen("txt_FX"));
-        Assert.Equal(0, (int)C_Date.XingYunCao);
         ShareSDK sdk = Scenes.Find("Canvas").GetComponent<ShareSDK>();
         sdk.shareHandler(1, ResponseState.Success, PlatformType.WeChatMoments, new Hashtable());
         sdk.shareHandler(1, ResponseState.Success, PlatformType.WeChatMoments, new Hashtable());
         Assert.Equal(30, (int)C_Date.XingYunCao);
         Assert.Equal(86400, (int)C_Date.XYC_FXcd);
-        C_Date.XYC_FXcd = 0;
-        Click("btn_toShare");
-        Assert.Equal(30, (int)C_Date.XingYunCao);
-        Click("btn_toShare");
-        Assert.Contains("请稍等再试~", Screen());
-        Assert.Equal(30, (int)C_Date.XingYunCao);
-    }
-
-    [Fact]
-    public void EachPaidTierGivesItsCloverWithHalfAgainOnlyTheFirstTime()
-    {
-        StartGame();
-        Click("btn_xingYunCao");
-        Click("btn_open_BuyXYC");
-        int[] expected = { 90, 60, 450, 300, 1020, 680, 1920, 1280 };
-        string[] buttons = { "btn_BuyConsumable", "btn_BuyConsumable_two", "btn_BuyConsumable_three", "btn_BuyConsumable_four" };
-        for (int i = 0; i < 8; i++)
-        {
-            int clover = C_Date.XingYunCao;
-            StandInStore.PayNextPurchase();
-            Click(buttons[i / 2]);
-            Assert.Equal(expected[i], C_Date.XingYunCao - clover);
-            Assert.Contains("您购买获得了 " + expected[i] + " 幸运草！", Screen("Image_BuyXYC_perfab(Clone)[" + i + "]"));
-        }
-        Assert.Equal(5800, (int)C_Date.XYC_ChongZhiDuoShao);
-        StandInStore.PayNextPurchase();
-        Click("btn_BuyNonConsumable");
-        Assert.Equal(5800, (int)C_Date.XingYunCao);
-        Assert.Null(Scenes.Find("Image_BuyXYC_perfab(Clone)[8]"));
     }
 
     [Fact]

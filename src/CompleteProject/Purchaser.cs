@@ -232,13 +232,16 @@ namespace CompleteProject
         {
             // A consumable product has been purchased by this user.
             string productID = args.purchasedProduct.definition.id;
-            int tier = System.Array.IndexOf(new string[] { IAPController.kProductIDConsumable, IAPController.kProductIDConsumable_two, IAPController.kProductIDConsumable_three, IAPController.kProductIDConsumable_four }, productID);
+            // Each consumable tier grants its clover, with half again on the first buy of that tier.
+            string[] tiers = { IAPController.kProductIDConsumable, IAPController.kProductIDConsumable_two,
+                IAPController.kProductIDConsumable_three, IAPController.kProductIDConsumable_four };
+            int tier = Array.IndexOf(tiers, productID);
             if (tier >= 0)
             {
                 int how = new int[] { 60, 300, 680, 1280 }[tier];
                 if (C_Date.XYC_FirstBuy[tier] == 0)
                 {
-                    how += how / 2;//首次购买额外赠送50%
+                    how += how / 2;
                     C_Date.XYC_FirstBuy[tier] = 1;
                 }
                 C_Date.XYC_ChongZhiDuoShao += how;

@@ -1,6 +1,6 @@
 // Stand-in for the Anti-Cheat Toolkit's detectors (CodeStage.AntiCheat.Detectors). The obscured
 // cheating detector calls back (once per start) when an obscured value no longer matches its check
-// copy; nothing here can inject code or fake speed or time, so the other three only keep their callback.
+// copy; nothing here can inject code or fake speed or time, so the other three never call back.
 using System;
 
 namespace CodeStage.AntiCheat.Detectors
@@ -20,19 +20,16 @@ namespace CodeStage.AntiCheat.Detectors
 
     public static class InjectionDetector
     {
-        static Action onDetection;
-        public static void StartDetection(Action callback) { onDetection = callback; }
+        public static void StartDetection(Action callback) { }
     }
 
     public static class SpeedHackDetector
     {
-        static Action onDetection;
-        public static void StartDetection(Action callback) { onDetection = callback; }
+        public static void StartDetection(Action callback) { }
     }
 
     public static class TimeCheatingDetector
     {
-        static Action onDetection;
-        public static void StartDetection(Action callback) { onDetection = callback; }
+        public static void StartDetection(Action callback) { }
     }
 }

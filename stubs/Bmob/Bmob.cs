@@ -1,16 +1,19 @@
 // Stand-in for the Bmob cloud database SDK (cn.bmob.io): BmobTable with its readFields/write,
 // BmobInput, BmobOutput, BmobLong, and BmobUnity's Create/Find with a BmobQuery. The store's tables
-// are kept in this process: a row is written through its table's own write and read back through
-// readFields. Answers come at once, through the callback.
+// are kept in a JSON file whose path the setting FilePath gives (in memory only while it is unset),
+// read on first use and written on each Create: a row is written through its table's own write and
+// read back through readFields. Answers come at once, through the callback.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Text.Json;
 
 namespace cn.bmob.io
 {
     public class BmobLong : IComparable
     {
-        readonly long value;
+        internal readonly long value;
         public BmobLong(long value) { this.value = value; }
         public int CompareTo(object o) { return value.CompareTo(((BmobLong)o).value); }
         public override string ToString() { return value.ToString(); }
@@ -47,12 +50,30 @@ namespace cn.bmob.io
 
     public static class BmobUnity
     {
-        static readonly Dictionary<string, List<Dictionary<string, object>>> tables = new Dictionary<string, List<Dictionary<string, object>>>();
+        static Dictionary<string, List<Dictionary<string, object>>> tables;
+        static string filePath;
+
+        /// <summary>The setting: the file the tables live in.</summary>
+        public static string FilePath
+        {
+            get { return filePath; }
+            set { filePath = value; tables = null; }
+        }
 
         static List<Dictionary<string, object>> Table(string name)
         {
+            if (tables == null) tables = Load();
             if (!tables.TryGetValue(name, out var rows)) tables[name] = rows = new List<Dictionary<string, object>>();
             return rows;
+        }
+
+        // Numbers are BmobLongs, the rest strings.
+        static Dictionary<string, List<Dictionary<string, object>>> Load()
+        {
+            if (filePath == null || !File.Exists(filePath)) return new Dictionary<string, List<Dictionary<string, object>>>();
+            return JsonSerializer.Deserialize<Dictionary<string, List<Dictionary<string, JsonElement>>>>(File.ReadAllText(filePath))
+                .ToDictionary(t => t.Key, t => t.Value.Select(r => r.ToDictionary(f => f.Key,
+                    f => f.Value.ValueKind == JsonValueKind.Number ? new BmobLong(f.Value.GetInt64()) : (object)f.Value.GetString())).ToList());
         }
 
         public static void Create(string table, BmobTable row, Action callback)
@@ -60,6 +81,12 @@ namespace cn.bmob.io
             var output = new BmobOutput();
             row.write(output, true);
             Table(table).Add(output.fields);
+            if (filePath != null)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(filePath)));
+                File.WriteAllText(filePath, JsonSerializer.Serialize(tables.ToDictionary(t => t.Key, t => t.Value.Select(r =>
+                    r.ToDictionary(f => f.Key, f => f.Value is BmobLong n ? n.value : f.Value)))));
+            }
             callback();
         }
 

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 namespace UnityEngine.Purchasing
 {
     public enum ProductType { Consumable, NonConsumable, Subscription }
-    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum InitializationFailureReason { }
     public enum PurchaseFailureReason { PaymentDeclined }
     public enum PurchaseProcessingResult { Complete }
 
@@ -43,9 +43,8 @@ namespace UnityEngine.Purchasing
     /// <summary>Store-specific product ids (this store is none of those stores, so it uses the general id).</summary>
     public class IDs : IEnumerable
     {
-        readonly Dictionary<string, string> ids = new Dictionary<string, string>();
-        public void Add(string id, params string[] stores) { foreach (string s in stores) ids[s] = id; }
-        public IEnumerator GetEnumerator() { return ids.GetEnumerator(); }
+        public void Add(string id, params string[] stores) { }
+        public IEnumerator GetEnumerator() { yield break; }
     }
 
     public class ConfigurationBuilder

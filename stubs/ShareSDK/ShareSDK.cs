@@ -30,16 +30,15 @@ namespace cn.sharesdk.unity3d
 
     public class ShareContent
     {
-        readonly Hashtable shareParams = new Hashtable();
-        public void SetText(string text) { shareParams["text"] = text; }
-        public void SetImageUrl(string imageUrl) { shareParams["imageUrl"] = imageUrl; }
-        public void SetTitle(string title) { shareParams["title"] = title; }
-        public void SetTitleUrl(string titleUrl) { shareParams["titleUrl"] = titleUrl; }
-        public void SetSite(string site) { shareParams["site"] = site; }
-        public void SetSiteUrl(string siteUrl) { shareParams["siteUrl"] = siteUrl; }
-        public void SetUrl(string url) { shareParams["url"] = url; }
-        public void SetComment(string comment) { shareParams["comment"] = comment; }
-        public void SetShareType(int shareType) { shareParams["type"] = shareType; }
+        public void SetText(string text) { }
+        public void SetImageUrl(string imageUrl) { }
+        public void SetTitle(string title) { }
+        public void SetTitleUrl(string titleUrl) { }
+        public void SetSite(string site) { }
+        public void SetSiteUrl(string siteUrl) { }
+        public void SetUrl(string url) { }
+        public void SetComment(string comment) { }
+        public void SetShareType(int shareType) { }
     }
 
     public static class MiniJSON

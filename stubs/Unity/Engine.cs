@@ -57,10 +57,11 @@ namespace UnityEngine
         /// <summary>Takes an object and its descendants out of the scene: it becomes a prefab.</summary>
         public static void MakePrefab(GameObject go) { go.isPrefab = true; }
 
-        /// <summary>Tests: destroys everything at once and forgets a quit.</summary>
+        /// <summary>Tests: destroys everything at once, forgets a quit and starts the clock again.</summary>
         public static void Reset()
         {
             DestroyAll();
+            clock.Restart();
             sceneToLoad = null;
             HasQuit = false;
         }
@@ -125,7 +126,7 @@ namespace UnityEngine
 
         static bool Live(MonoBehaviour b)
         {
-            return !b.destroyed && b.awoken && b.enabled && b.gameObject.inScene && b.gameObject.activeInHierarchy;
+            return !b.destroyed && b.awoken && b.gameObject.inScene && b.gameObject.activeInHierarchy;
         }
 
         internal static GameObject GameObjectOf(Object o) { return o is Component c ? c.gameObject : (GameObject)o; }
@@ -150,7 +151,7 @@ namespace UnityEngine
         {
             if (b.destroyed) return;
             if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
-            if (b.enabled && !b.enabledCalled && b.gameObject.activeInHierarchy) { b.enabledCalled = true; Send(b, "OnEnable"); }
+            if (!b.enabledCalled && b.gameObject.activeInHierarchy) { b.enabledCalled = true; Send(b, "OnEnable"); }
         }
 
         internal static void DestroyLater(Object obj, float seconds)
@@ -249,9 +250,9 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
-    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, IPhonePlayer = 8, LinuxPlayer = 13 }
 
     public static class Application
     {

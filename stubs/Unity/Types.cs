@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's value types and assets (Vector2, Vector3, Quaternion, Color, Rect,
-// Sprite, Canvas): plain data, with the operations the game calls.
+// Stand-in for the Unity engine's value types and assets (Vector2, Vector3, Color, Rect, Sprite,
+// Canvas): plain data, with the operations the game calls.
 namespace UnityEngine
 {
     public struct Vector2

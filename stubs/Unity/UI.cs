@@ -6,7 +6,6 @@ using UnityEngine.Events;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 
     public abstract class UnityEventBase
     {
@@ -22,19 +21,6 @@ namespace UnityEngine.Events
         {
             var copy = (UnityEvent)MemberwiseClone();
             copy.calls = new List<UnityAction>(calls);
-            return copy;
-        }
-    }
-
-    public class UnityEvent<T0> : UnityEventBase
-    {
-        List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
-        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> call in calls.ToArray()) call(arg0); }
-        internal override UnityEventBase Copy()
-        {
-            var copy = (UnityEvent<T0>)MemberwiseClone();
-            copy.calls = new List<UnityAction<T0>>(calls);
             return copy;
         }
     }
@@ -65,18 +51,7 @@ namespace UnityEngine.UI
 
     public class Toggle : Behaviour
     {
-        bool _isOn;
-        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
-        public bool isOn
-        {
-            get { return _isOn; }
-            set
-            {
-                if (_isOn == value) return;
-                _isOn = value;
-                onValueChanged.Invoke(value);
-            }
-        }
+        public bool isOn;
     }
 
     public class InputField : Behaviour
