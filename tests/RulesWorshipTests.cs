@@ -1,5 +1,3 @@
-using System;
-using UnityEngine;
 using Xunit;
 
 public class RulesWorshipTests : GameTest
