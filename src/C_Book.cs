@@ -331,6 +331,7 @@ public class C_Book : MonoBehaviour {
     /// </summary>
     public static void UnEffect_ChongBai()
     {
+        ChongBai_round++;
         switch (C_Date.which_ChongBai)
         {
             case 0:
@@ -338,8 +339,8 @@ public class C_Book : MonoBehaviour {
                 C_Date.ProduceCD[0] += 1;
                 C_Date.ATK_CanShu[0] = C_Date.ATK_CanShu[0] - 0.03;
                 break;
-            // The timer cases add no multiplier here; their loops end on their own once
-            // which_ChongBai changes.
+            // The timer cases add no multiplier here; their loops end once ChongBai_round
+            // changes.
             case 1:
                 C_Date.ProduceCD[1] += 1;
                 C_Date.ATK_CanShu[1] = C_Date.ATK_CanShu[1] - 0.03;
@@ -371,14 +372,17 @@ public class C_Book : MonoBehaviour {
                 break;
         }
     }
+    static int ChongBai_round = 0;//每次重置崇拜加1，之前等待中的循环随之作废
     static void Effect_ChongBai_GangTie()
     {
-        // The check stops the loop: after a reset the pending callback still fires once, but no
-        // new wait is scheduled because of this test.
+        // After a reset the pending callback still fires once, but sees a new round and does
+        // nothing, so a re-chosen worship runs only its own loop.
         if (C_Date.which_ChongBai == 1)
         {
+            int round = ChongBai_round;
             Timer.Wait(60, () =>
             {
+                if (round != ChongBai_round) return;
                 // Sums twice the attack of every steel soldier, starting from 1 so the strike
                 // never deals 0.
                 long ATK = 1;
@@ -405,8 +409,10 @@ public class C_Book : MonoBehaviour {
     {
         if (C_Date.which_ChongBai == 2)
         {
+            int round = ChongBai_round;
             Timer.Wait(120, () =>
             {
+                if (round != ChongBai_round) return;
                 // Calls toBuild with index 2 every 120 seconds, as long as this worship stays
                 // active.
                 C_pan_ZiYuan.toBuild(2);
@@ -419,8 +425,10 @@ public class C_Book : MonoBehaviour {
     {
         if (C_Date.which_ChongBai == 5)
         {
+            int round = ChongBai_round;
             Timer.Wait(60, () =>
             {
+                if (round != ChongBai_round) return;
                 // Blessing equals 1 plus the summed levels of sacred soldiers, and is added to
                 // every soldier, not just sacred ones. Example: sacred soldiers at levels 10 and
                 // 15 give +26 attack to all.

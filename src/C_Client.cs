@@ -787,7 +787,7 @@ public class C_Client : MonoBehaviour
         if (!isBookClick)
         {
             //暂时屏蔽介绍
-            Destroy(image_pingBiSoldier);
+            Destroy(image_pingBiSoldier.gameObject);
             show_jiaoCheng_one();
         }
     }
@@ -856,7 +856,7 @@ public class C_Client : MonoBehaviour
     }
     public static void click_jiaoCheng_three(GameObject xGB)
     {
-        Destroy(image_pingBitwo);Destroy(image_pingBithree);
+        Destroy(image_pingBitwo.gameObject);Destroy(image_pingBithree.gameObject);
         Destroy(xGB);
         // Step four appears 5s after step three is dismissed and despawns itself 8s later.
         Timer.Wait(5f,new TimerHandle(()=>{
@@ -1023,6 +1023,9 @@ public class C_Client : MonoBehaviour
         // Moved to the last sibling so it draws above popups opened earlier.
         a_news.transform.SetAsLastSibling();
         a_news.transform.Find("txt_title").GetComponent<Text>().text = whatNews;
+        // A pooled toast may still carry the white variant's colours, so the prefab's come back.
+        a_news.transform.Find("txt_title").GetComponent<Text>().color = Image_noImgLittleNews_perfab.transform.Find("txt_title").GetComponent<Text>().color;
+        a_news.color = Image_noImgLittleNews_perfab.color;
         RectTransform the_RT = a_news.GetComponent<RectTransform>();
         the_RT.localScale = new Vector2((float)0.8, (float)0.8);
         the_RT.anchoredPosition = new Vector2((float)0, (float)115);

@@ -22,6 +22,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 	List<int> list_howAttCDLv_load = new List<int> ();
 	List<long> list_howATK_load = new List<long> ();
 	List<double> list_howAttCD_load = new List<double> ();
+	bool isLoadEnd = false;//读档完成前不存档，免得默认值覆盖服务器上的存档
 
 	void Start () {
 		StartCoroutine (timeToSave ());
@@ -37,7 +38,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 	//save
 	IEnumerator timeToSave(){
 		yield return new WaitForSeconds(5f);
-		toSave();
+		if (isLoadEnd) toSave();
 		StartCoroutine (timeToSave ());
 	}
 
@@ -190,16 +191,18 @@ public class C_SaveAndLoad : MonoBehaviour {
 		if (www.isDone == true && www.error == null) {
 			if (www != null && www.text!="null") {
 				Debug.Log("load "+www.text);
-				StartCoroutine (toLoad_Gold());
-				StartCoroutine (toLoad_HP ());
-				StartCoroutine (toLoad_whichHaveGuYong ());
-				StartCoroutine (toLoad_howATKLv ());
-				StartCoroutine (toLoad_howAttCDLv ());
-				StartCoroutine (toLoad_howATK ());
-				StartCoroutine (toLoad_howAttCD ());
-				
+				//依次读取：先雇佣士兵，再按等级给他们升级
+				yield return toLoad_Gold();
+				yield return toLoad_HP ();
+				yield return toLoad_whichHaveGuYong ();
+				yield return toLoad_howATKLv ();
+				yield return toLoad_howAttCDLv ();
+				yield return toLoad_howATK ();
+				yield return toLoad_howAttCD ();
+				isLoadEnd = true;
 			}else{
 				Debug.Log("NoSaveDate");
+				isLoadEnd = true;
 			}
 		}
 	}
@@ -209,6 +212,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		string url = "https://YOUR_APP_ID.wilddogio.com/IDs/ID:"+SystemInfo.deviceUniqueIdentifier+"/Gold.json";
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		
 		C_Date.Gold = long.Parse(www.text);
 		
@@ -222,6 +226,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		string url = "https://YOUR_APP_ID.wilddogio.com/IDs/ID:"+SystemInfo.deviceUniqueIdentifier+"/HP.json";
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		
 		C_Date.HP = long.Parse (www.text);
 		
@@ -235,6 +240,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		json_whichHaveGuYong_load = www.text;
 		if (www.isDone == true && www.error == null) {
 			Debug.Log ("load whichHaveGuYong: " + www.text);
@@ -258,6 +264,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		json_howATKLv_load = www.text;
 		if (www.isDone == true && www.error == null) {
 			Debug.Log ("load howATKLv: " + www.text);
@@ -290,6 +297,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		string url = "https://YOUR_APP_ID.wilddogio.com/IDs/ID:"+SystemInfo.deviceUniqueIdentifier+"/howAttCDLv.json";		
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		json_howAttCDLv_load = www.text;
 		if (www.isDone == true && www.error == null) {
 			Debug.Log ("load howAttCDLv: " + www.text);			
@@ -333,6 +341,7 @@ public class C_SaveAndLoad : MonoBehaviour {
 		
 		WWW www = new WWW(url);
 	    yield return www;
+		if (www.error != null || www.text == "null") yield break;//读取失败或没有这项存档，保留当前值
 		json_howAttCD_load = www.text;
 		if (www.isDone == true && www.error == null) {
 			Debug.Log ("load howAttCD: " + www.text);

@@ -442,7 +442,7 @@ public class C_SaveLoad : MonoBehaviour
 			}
 			if (ObscuredPrefs.HasKey("isNewWorld"))
 			{
-				C_Date.isNewWorld = 1;
+				C_Date.isNewWorld = ObscuredPrefs.GetInt("isNewWorld");
 			}
 			C_Date.isGameEnd = ObscuredPrefs.GetInt("isGameEnd");
 			if (C_Date.isGameEnd == 1)

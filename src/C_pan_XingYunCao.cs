@@ -178,7 +178,7 @@ public class C_pan_XingYunCao : MonoBehaviour//商店中，幸运草购买部分
         // "神鸡" has length 2 and gets 2 blocks, which is 8 spaces.
         if (whatHow.Length < 4)
         {
-            for (int i = 0; i < 4 - whatHow.Length; i++)
+            for (int i = 0; i < 4 - what.Length; i++)
             { whatHow += "    "; }
         }
 

@@ -17,8 +17,9 @@ public class LeaderBoardController : MonoBehaviour
         // The first board shown is the score board that C_Win also reports to.
         currentType = "com.miraLin.daboss.PHBScore";
         // The list redraws when the manager finishes loading, so data that arrives after OnEnable
-        // still appears.
+        // still appears; it is drawn once here too, as OnEnable ran before currentType was set.
         manager.onLoadComplete = updateLeadBoard;
+        updateLeadBoard();
     }
 
     void OnEnable()

@@ -141,8 +141,8 @@ public class Skill_BingFengShiJie_Class : BaseSkillClass
 	
 	//只保留4位小数
 	private static double theFourLittleNum(double anum){
-		// Truncates toward zero to 4 decimals: 1.23456 becomes 1.2345.
-		return (int)(anum*10000)*0.0001;
+		// Rounds to 4 decimals (1.23456 becomes 1.2346), so an interval just below its 4-decimal value keeps it.
+		return (int)(anum*10000+0.5)*0.0001;
 	}
 }
 
@@ -446,14 +446,13 @@ public class Skill_DaMoBao_Class : BaseSkillClass
 	
 	//技能等级升级，就执行一次技能。BOSS击败不会清除。继承值，为了步骤三用。
 	public static void SkillEffect(BaseSoldierClass who, int where, bool ifNewSkill){
-		// Same self-rescheduling chain as 八岐, here every 30 s; resources are read each time it
-		// fires.
-		Timer.Wait(30f, () => 
+		// Same self-rescheduling chain as 八岐, every 60 s; resources are read each time it fires.
+		Timer.Wait(60f, () => 
 			{
 				if(!ifNewSkill)
 				{
 					//技能效果
-					long damage = (long)( (long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000 * C_Date.Skill_CanShu);
+					long damage = (long)( ((long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000) * C_Date.Skill_CanShu);
 
 					C_Client.change_Both(damage);
 					C_Client.show_SkillTxt(where,"大魔爆:<color=#ff0000>"+damage.ToString()+"</color>");
@@ -466,7 +465,7 @@ public class Skill_DaMoBao_Class : BaseSkillClass
 					if(who.Skills[3].SkillName=="大魔爆")
 					{
 						//技能效果
-						long damage = (long)( (long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000 * C_Date.Skill_CanShu);
+						long damage = (long)( ((long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000) * C_Date.Skill_CanShu);
 						
 						C_Client.change_Both(damage);
 						C_Client.show_SkillTxt(where,"大魔爆:<color=#ff0000>"+damage.ToString()+"</color>");
@@ -872,8 +871,8 @@ public class Skill_JiSu_Class : BaseSkillClass
 		}
 	}
 	
-	//只保留4位小数
+	//只保留4位小数（四舍五入，免得略小于四位小数的间隔被多减0.0001）
 	private static double theFourLittleNum(double anum){
-		return (int)(anum*10000)*0.0001;
+		return (int)(anum*10000+0.5)*0.0001;
 	}
 }

@@ -41,10 +41,11 @@ public class Skill_JiSuLengQue_Class : BaseSkillClass
     }
 
     /// <summary>
-    /// Truncates to four decimals, e.g. 0.12349 becomes 0.1234.
+    /// Rounds to four decimals, e.g. 0.12349 becomes 0.1235, so an interval stored just below its
+    /// four-decimal value (1.9395999999999998) keeps it.
     /// </summary>
     private static double theFourLittleNum(double anum)
     {
-        return (int)(anum * 10000d) * 0.0001;
+        return (int)(anum * 10000d + 0.5) * 0.0001;
     }
 }

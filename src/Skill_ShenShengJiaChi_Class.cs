@@ -19,9 +19,9 @@ public class Skill_ShenShengJiaChi_Class : BaseSkillClass
             if (!ifNewSkill)
             {
                 //增加攻击力方案
-                int addATK = who.LV * 17;
-                // Every soldier gets the bonus, including the caster, e.g. level 10 gives each
-                // +170.
+                int addATK = who.AddATK_LV * 17;
+                // Every soldier gets the bonus, including the caster, e.g. attack level 10 gives
+                // each +170.
                 for (int i = 0; i < C_Date.Soldiers.Count; i++)
                 {
                     C_pan_Soldier.public_addATK(i, addATK);
@@ -36,7 +36,7 @@ public class Skill_ShenShengJiaChi_Class : BaseSkillClass
                 if (who.Skills[3].SkillName == "神圣加持")
                 {
                     //增加攻击力方案
-                    int addATK = who.LV * 17;
+                    int addATK = who.AddATK_LV * 17;
                     for (int i = 0; i < C_Date.Soldiers.Count; i++)
                     {
                         C_pan_Soldier.public_addATK(i, addATK);

@@ -24,8 +24,9 @@ class Timer : MonoBehaviour
 				{
 					if (i.func != null) i.func();
 				}
-				catch
+				catch (Exception e)
 				{
+					Debug.LogError(e);//回调出错不影响其他等待项，但要留下记录
 				}
 			}
 			else

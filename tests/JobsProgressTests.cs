@@ -123,6 +123,18 @@ public class JobsProgressTests : NextStartTest
         Assert.Contains("选择你的崇拜", Screen("txt_ChongBai_Title"));
         Assert.Equal((50, -1, 3), ((int)C_Date.XingYunCao, (int)C_Date.which_ChongBai, (int)C_Date.ProduceCD[0]));
         Assert.Equal(1.0, C_Date.ATK_CanShu[0], 9);
+
+        // Steel chosen, reset and chosen again before its first strike: one strike of 1 every 60 s.
+        C_Date.XingYunCao = 100;
+        C_Date.Soldiers[0].ATK = 0;
+        foreach (string button in new[] { "btn_ChongBai_selectOne1", "btn_ChongBai_ok", "btn_ChongBai_reset", "btn_ChongBai_selectOne1", "btn_ChongBai_ok" })
+        {
+            if (Scenes.Find("Image_ChongBai") == null) Click("btn_ChongBai");
+            Click(button);
+        }
+        long hp = C_Date.HP;
+        Assert.InRange(JobsShopTests.Expire(typeof(C_Book), "Effect_ChongBai_GangTie"), 59, 60);
+        Assert.Equal(hp - 1, (long)C_Date.HP);
     }
 
     [Fact]

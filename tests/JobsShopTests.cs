@@ -7,15 +7,22 @@ using Xunit;
 
 public class JobsShopTests : GameTest
 {
-    /// <summary>Makes the game's pending Timer waits set by `method` of `owner` due now, then runs a frame.</summary>
-    internal static void Expire(Type owner, string method)
+    /// <summary>Makes the game's pending Timer waits set by `method` of `owner` due now, then runs a frame; returns the
+    /// seconds the last of them still had to wait.</summary>
+    internal static double Expire(Type owner, string method)
     {
+        double left = 0;
         Type timer = typeof(C_Date).Assembly.GetType("Timer");
         object t = timer.GetField("mTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         foreach (string list in new[] { "mWait", "mAdd" })
             foreach (TimerData d in (List<TimerData>)timer.GetField(list, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t))
-                if ((d.func.Method.DeclaringType == owner || d.func.Method.DeclaringType.DeclaringType == owner) && d.func.Method.Name.Contains("<" + method + ">")) d.time = 0;
+                if ((d.func.Method.DeclaringType == owner || d.func.Method.DeclaringType.DeclaringType == owner) && d.func.Method.Name.Contains("<" + method + ">"))
+                {
+                    left = Math.Max(left, (d.time - DateTime.Now.Ticks) / 1e7);
+                    d.time = 0;
+                }
         Engine.Step();
+        return left;
     }
 
     [Fact]

@@ -175,6 +175,29 @@ public class RulesCombatTests : GameTest
     }
 
     [Fact]
+    public void TimedSkillsStrikeAtTheirStatedIntervalsForTheirStatedAmounts()
+    {
+        Engine.LoadScene("Scene_Main");
+        Engine.Step();
+        BaseSoldierClass hero = C_Date.Soldiers[0], mage = C_Date.guYongs[25], saint = C_Date.guYongs[28];
+        hero.AttCD = mage.AttCD = saint.AttCD = 1000;
+        Engine.Run(0.1);
+        mage.LV = 24;
+        saint.LV = 10;
+        saint.AddATK_LV = 3;
+        C_pan_GuYong.toGuYong(25);
+        C_pan_GuYong.toGuYong(28);
+        C_pan_Soldier.to_upATK(1);
+        C_Date.ZiYuans[2] = C_Date.ZiYuans[3] = C_Date.ZiYuans[4] = 1;
+        C_Date.Skill_CanShu = 2;
+        long hp = C_Date.HP, atk = hero.ATK;
+        Assert.InRange(JobsShopTests.Expire(typeof(Skill_DaMoBao_Class), "SkillEffect"), 59, 60);
+        Assert.Equal((2000 + 2000 + 3000) * 2, hp - C_Date.HP);
+        JobsShopTests.Expire(typeof(Skill_ShenShengJiaChi_Class), "SkillEffect");
+        Assert.Equal(atk + 3 * 17, hero.ATK);
+    }
+
+    [Fact]
     public void EachBossGivesItsRewardThenTheNextBossWithItsHpAndTheLastRestartsTheWorld()
     {
         StartGame();

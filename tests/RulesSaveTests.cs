@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using Xunit;
@@ -68,5 +70,20 @@ public class RulesSaveTests : NextStartTest
         Engine.PressKey(KeyCode.Escape);
         Engine.Step();
         Assert.True(Engine.HasQuit);
+    }
+
+    [Fact]
+    public void CloudSaverLeavesTheStoredSaveAloneWhenItsLoadFails()
+    {
+        StartGame();
+        string path = "/IDs/ID:" + SystemInfo.deviceUniqueIdentifier + "/Gold.json", address = WWW.BaseAddress;
+        WWW put = new WWW("https://YOUR_APP_ID.wilddogio.com" + path, Encoding.UTF8.GetBytes("777"), new Dictionary<string, string> { { "X-HTTP-Method-Override", "PUT" } });
+        for (int i = 0; i < 40 && !put.isDone; i++) Engine.Run(0.05);
+        WWW.BaseAddress = "http://127.0.0.1:1";
+        new GameObject("saver").AddComponent<C_SaveAndLoad>();
+        Engine.Run(0.5);
+        WWW.BaseAddress = address;
+        Engine.Run(5);
+        Assert.Equal("777", StandIns.WebServices.Stored(path));
     }
 }
