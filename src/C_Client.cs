@@ -462,7 +462,7 @@ public class C_Client : MonoBehaviour
         // goes to the cap.
         if (C_Date.Gold + x > 9000000000000000000 || C_Date.Gold + x < 0)
         {
-            C_Date.Gold = (long)9000000000000000000;
+            C_Date.Gold = 9000000000000000000;
         }
         else
         {
@@ -511,7 +511,7 @@ public class C_Client : MonoBehaviour
             }
             // Shifts the digit row left by 15 units per hidden slot so the remaining digits stay
             // placed; 4 digits gives x = -15 * 15 = -225, y stays 157.
-            ALLNumHPs.GetComponent<RectTransform>().anchoredPosition = new Vector2((float)(-15 * (19 - HPhowMuch)), 157);
+            ALLNumHPs.GetComponent<RectTransform>().anchoredPosition = new Vector2(-15 * (19 - HPhowMuch), 157);
         }
         else
         {
@@ -586,10 +586,10 @@ public class C_Client : MonoBehaviour
         a_txt.transform.SetParent(C_Date.Soldier_imgs[where].transform);
         a_txt.GetComponent<Text>().color = Color.black;
         RectTransform the_RT = a_txt.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);//缩放
-        the_RT.anchoredPosition = new Vector2((float)190, (float)-20);//调整位置
+        the_RT.localScale = new Vector2(1, 1);//缩放
+        the_RT.anchoredPosition = new Vector2(190, -20);//调整位置
         // Pooled objects keep their last colour and scale, so both are reset on every spawn.
-        the_RT.DOLocalMove(new Vector3((float)190, (float)50, (float)0), (float)1.5, false).OnComplete(() =>
+        the_RT.DOLocalMove(new Vector3(190, 50, 0), 1.5f, false).OnComplete(() =>
         {
             SimplePool.Despawn(a_txt.gameObject); });
     }
@@ -600,11 +600,11 @@ public class C_Client : MonoBehaviour
         a_txt.text = "-" + (how.ToString());//设置文本
         a_txt.transform.SetParent(btn_theBoss.transform);
         RectTransform the_RT = a_txt.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1.2, (float)1.2);//缩放                                                                
+        the_RT.localScale = new Vector2(1.2f, 1.2f);//缩放                                                                
         int ZZR = UnityEngine.Random.Range(-200, 201);
         int ZZT = UnityEngine.Random.Range(-140, 71);
         the_RT.anchoredPosition = new Vector2(ZZR, ZZT);//调整位置
-        the_RT.DOLocalMove(new Vector3((float)ZZR, (float)(ZZT + 70), (float)0), (float)1.5, false).OnComplete(() =>
+        the_RT.DOLocalMove(new Vector3(ZZR, ZZT + 70, 0), 1.5f, false).OnComplete(() =>
         {
             SimplePool.Despawn(a_txt.gameObject);
         });
@@ -616,7 +616,7 @@ public class C_Client : MonoBehaviour
         Image a_txt = SimplePool.Spawn(numPerfab.gameObject).GetComponent<Image>();
         a_txt.transform.SetParent(btn_theBoss.transform);
         RectTransform the_RT = a_txt.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)0.7, (float)0.7);
+        the_RT.localScale = new Vector2(0.7f, 0.7f);
         //数字显示
         long XX = how;
         long[] nums = new long[19];
@@ -650,8 +650,8 @@ public class C_Client : MonoBehaviour
         int ZZY = UnityEngine.Random.Range(-140, 71);
         // Each hidden slot moves the number 10.5 units left, so shorter numbers stay around the
         // random point; 3 digits gives an offset of -168.
-        the_RT.anchoredPosition = new Vector2((float)(ZZX - (19 - howM) * 10.5f), (float)ZZY);//调整位置
-        the_RT.DOLocalMove(new Vector3((float)(ZZX - (19 - howM) * 10.5f), (float)(ZZY + 70), (float)0), (float)1.5, false).OnComplete(() =>
+        the_RT.anchoredPosition = new Vector2(ZZX - (19 - howM) * 10.5f, ZZY);//调整位置
+        the_RT.DOLocalMove(new Vector3(ZZX - (19 - howM) * 10.5f, ZZY + 70, 0), 1.5f, false).OnComplete(() =>
         {
             SimplePool.Despawn(a_txt.gameObject);
         });
@@ -671,11 +671,11 @@ public class C_Client : MonoBehaviour
             a_txt.transform.SetParent(C_Date.Soldier_imgs[where].transform);
             a_txt.GetComponent<Text>().color = Color.blue;
             RectTransform the_RT = a_txt.GetComponent<RectTransform>();
-            the_RT.localScale = new Vector2((float)1.2, (float)1.2);//缩放					
+            the_RT.localScale = new Vector2(1.2f, 1.2f);//缩放					
             int XX = UnityEngine.Random.Range(-50, 31);
             int YY = UnityEngine.Random.Range(-4, 17);
-            the_RT.anchoredPosition = new Vector2((float)(140 + XX), (float)(-40 + YY));//调整位置
-            the_RT.DOLocalMove(new Vector3((float)(140 + XX), (float)(-40 + YY + 40), (float)0), (float)1.5, false).OnComplete(() =>
+            the_RT.anchoredPosition = new Vector2(140 + XX, -40 + YY);//调整位置
+            the_RT.DOLocalMove(new Vector3(140 + XX, -40 + YY + 40, 0), 1.5f, false).OnComplete(() =>
             {
                 SimplePool.Despawn(a_txt.gameObject);
             });
@@ -688,8 +688,8 @@ public class C_Client : MonoBehaviour
         Image a_Image = UnityEngine.Object.Instantiate<Image>(Image_liXian_perfab);
         a_Image.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = a_Image.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         liXianGet_gold = how;
         // howZiYuan must hold at least 6 values. They are stored here and only granted in
         // click_liXianOk.
@@ -760,22 +760,22 @@ public class C_Client : MonoBehaviour
         Image a_ShuoMing = UnityEngine.Object.Instantiate<Image>(Image_ShuoMing_perfab);
         a_ShuoMing.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = a_ShuoMing.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         //暂时屏蔽顶部按钮
         Image a_pingBiTopBtn = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn);
         a_pingBiTopBtn.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_BTN = a_pingBiTopBtn.GetComponent<RectTransform>();
-        the_RT_BTN.localScale = new Vector2((float)1, (float)1);
-        the_RT_BTN.anchoredPosition = new Vector2((float)0, (float)-508);
+        the_RT_BTN.localScale = new Vector2(1, 1);
+        the_RT_BTN.anchoredPosition = new Vector2(0, -508);
         image_pingBiOne=a_pingBiTopBtn;
 
         //暂时屏蔽介绍
         Image a_pingBiSoldier = UnityEngine.Object.Instantiate<Image>(img_pingBiSoldier);
         a_pingBiSoldier.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_Soldier = a_pingBiSoldier.GetComponent<RectTransform>();
-        the_RT_Soldier.localScale = new Vector2((float)1, (float)1);
-        the_RT_Soldier.anchoredPosition = new Vector2((float)0, (float)17);
+        the_RT_Soldier.localScale = new Vector2(1, 1);
+        the_RT_Soldier.anchoredPosition = new Vector2(0, 17);
         image_pingBiSoldier = a_pingBiSoldier;
     }
     public static void click_shuoMingOk(GameObject xGB)
@@ -797,8 +797,8 @@ public class C_Client : MonoBehaviour
         Image a_ShuoMing = UnityEngine.Object.Instantiate<Image>(Image_ShuoMing_perfab);
         a_ShuoMing.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = a_ShuoMing.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
     }
     //显示教程1
     private static void show_jiaoCheng_one()
@@ -807,8 +807,8 @@ public class C_Client : MonoBehaviour
         Image a_jiaoCheng = UnityEngine.Object.Instantiate<Image>(img_JiaoChengOne);
         a_jiaoCheng.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_jiaoCheng = a_jiaoCheng.GetComponent<RectTransform>();
-        the_RT_jiaoCheng.localScale = new Vector2((float)1, (float)1);
-        the_RT_jiaoCheng.anchoredPosition = new Vector2((float)0, (float)17);
+        the_RT_jiaoCheng.localScale = new Vector2(1, 1);
+        the_RT_jiaoCheng.anchoredPosition = new Vector2(0, 17);
     }
     public static void click_jiaoCheng_one(GameObject xGB)
     {
@@ -822,10 +822,10 @@ public class C_Client : MonoBehaviour
         Image a_shuoMing = SimplePool.Spawn(img_JiaoChengTwo.gameObject).GetComponent<Image>();
         a_shuoMing.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
-        the_RT_jiaoCheng.localScale = new Vector2((float)1, (float)1);
-        the_RT_jiaoCheng.anchoredPosition = new Vector2((float)(258), (float)(-334));
+        the_RT_jiaoCheng.localScale = new Vector2(1, 1);
+        the_RT_jiaoCheng.anchoredPosition = new Vector2(258, -334);
         //手指外挂
-        a_shuoMing.transform.Find("img_shouZhi").gameObject.GetComponent<RectTransform>().DOLocalMove(new Vector3((float)-30, (float)10, 0), 3, false);
+        a_shuoMing.transform.Find("img_shouZhi").gameObject.GetComponent<RectTransform>().DOLocalMove(new Vector3(-30, 10, 0), 3, false);
         //5秒消失
         Timer.Wait(5f,new TimerHandle(()=>{
             Destroy(image_pingBiOne.gameObject);
@@ -839,20 +839,20 @@ public class C_Client : MonoBehaviour
         Image image_shuoMing = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
         image_shuoMing.transform.SetParent(canvas_main.transform);
         RectTransform theRT = image_shuoMing.GetComponent<RectTransform>();
-        theRT.localScale = new Vector2((float)1, (float)1);
-        theRT.anchoredPosition = new Vector2((float)-185, (float)-508);
+        theRT.localScale = new Vector2(1, 1);
+        theRT.anchoredPosition = new Vector2(-185, -508);
         image_pingBitwo = image_shuoMing;
         image_shuoMing = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
         image_shuoMing.transform.SetParent(canvas_main.transform);
         theRT = image_shuoMing.GetComponent<RectTransform>();
-        theRT.localScale = new Vector2((float)1, (float)1);
-        theRT.anchoredPosition = new Vector2((float)180, (float)-508);
+        theRT.localScale = new Vector2(1, 1);
+        theRT.anchoredPosition = new Vector2(180, -508);
         image_pingBithree = image_shuoMing;
         Image a_shuoMing = UnityEngine.Object.Instantiate<Image>(img_JiaoChengThree);
         a_shuoMing.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
-        the_RT_jiaoCheng.localScale = new Vector2((float)1, (float)1);
-        the_RT_jiaoCheng.anchoredPosition = new Vector2((float)0, (float)-508);
+        the_RT_jiaoCheng.localScale = new Vector2(1, 1);
+        the_RT_jiaoCheng.anchoredPosition = new Vector2(0, -508);
     }
     public static void click_jiaoCheng_three(GameObject xGB)
     {
@@ -869,8 +869,8 @@ public class C_Client : MonoBehaviour
         Image a_shuoMing = SimplePool.Spawn(img_JiaoChengFour.gameObject).GetComponent<Image>();
         a_shuoMing.transform.SetParent(canvas_main.transform);
         RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
-        the_RT_jiaoCheng.localScale = new Vector2((float)1, (float)1);
-        the_RT_jiaoCheng.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT_jiaoCheng.localScale = new Vector2(1, 1);
+        the_RT_jiaoCheng.anchoredPosition = new Vector2(0, 0);
         //8秒消失
         Timer.Wait(8f,new TimerHandle(()=>{
             SimplePool.Despawn(a_shuoMing.gameObject);
@@ -888,8 +888,8 @@ public class C_Client : MonoBehaviour
         Image a_MingXie = UnityEngine.Object.Instantiate<Image>(Image_MingXie_perfab);
         a_MingXie.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = a_MingXie.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
     }
 
 
@@ -897,8 +897,8 @@ public class C_Client : MonoBehaviour
     public static void moveImg_TopBTNWaiKuang(int x)
     {
         img_TopBTNWaiKuang.transform.SetParent(btn_topPanBtn[x].transform);
-        img_TopBTNWaiKuang.GetComponent<RectTransform>().anchoredPosition = new Vector2((float)0, (float)0);
-        img_TopBTNWaiKuang.GetComponent<RectTransform>().localScale = new Vector2((float)1, (float)1);
+        img_TopBTNWaiKuang.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 0);
+        img_TopBTNWaiKuang.GetComponent<RectTransform>().localScale = new Vector2(1, 1);
     }
 
     //写天赐宝箱获得物品
@@ -909,8 +909,8 @@ public class C_Client : MonoBehaviour
         Image_liXian_perfab_TCBX.GetComponent<Image>().color = color_XYC;
         Image_liXian_perfab_TCBX.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = Image_liXian_perfab_TCBX.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().text = ("获得了大量物资！");
         Image_liXian_perfab_TCBX.transform.Find("Text_jak").GetComponent<Text>().text = ("天赐的宝箱,象征着丰收");
         Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().color = Color.white;
@@ -952,8 +952,8 @@ public class C_Client : MonoBehaviour
         Image_liXian_perfab_TCBX.GetComponent<Image>().color = color_XYC;
         Image_liXian_perfab_TCBX.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = Image_liXian_perfab_TCBX.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)(60));
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 60);
         Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().text = ("摄取之爪抓到了很多资源！");
         Image_liXian_perfab_TCBX.transform.Find("Text_jak").GetComponent<Text>().text = (string.Empty);
         Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().color = Color.white;
@@ -978,8 +978,8 @@ public class C_Client : MonoBehaviour
         Image Image_BuyXYC_perfab_XYC = UnityEngine.Object.Instantiate<Image>(Image_BuyXYC_perfab);
         Image_BuyXYC_perfab_XYC.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = Image_BuyXYC_perfab_XYC.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         Image_BuyXYC_perfab_XYC.transform.Find("txt_title").GetComponent<Text>().text = "\n您购买获得了 <color=#ffff00>" + how.ToString() + "</color> 幸运草！";
         Image_BuyXYC_perfab_XYC.transform.Find("txt_num").GetComponent<Text>().text = "<color=#ffff00>" + how.ToString() + "</color>";
     }
@@ -996,8 +996,8 @@ public class C_Client : MonoBehaviour
         //图片
         Image_XYC_commonNews_perfab_XYC.transform.Find("Image_who").GetComponent<Image>().overrideSprite = SoldierSprite.whatSoldierSpriteUWant(who);
         RectTransform the_RT = Image_XYC_commonNews_perfab_XYC.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         Image_XYC_commonNews_perfab_XYC.transform.Find("txt_title").GetComponent<Text>().text = sayWhat;
         Image_XYC_commonNews_perfab_XYC.GetComponent<Image>().color = color_XYC;
     }
@@ -1008,10 +1008,10 @@ public class C_Client : MonoBehaviour
         Image_XYC_commonNews_perfab_XYC.transform.SetParent(canvas_main.transform);
         //图片
         Image_XYC_commonNews_perfab_XYC.transform.Find("Image_who").GetComponent<Image>().overrideSprite = whatSprite;
-        Image_XYC_commonNews_perfab_XYC.transform.Find("Image_who").GetComponent<RectTransform>().localScale = new Vector2((float)0.5, (float)0.5);
+        Image_XYC_commonNews_perfab_XYC.transform.Find("Image_who").GetComponent<RectTransform>().localScale = new Vector2(0.5f, 0.5f);
         RectTransform the_RT = Image_XYC_commonNews_perfab_XYC.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         Image_XYC_commonNews_perfab_XYC.transform.Find("txt_title").GetComponent<Text>().text = sayWhat;
         Image_XYC_commonNews_perfab_XYC.GetComponent<Image>().color = color_XYC;
     }
@@ -1027,9 +1027,9 @@ public class C_Client : MonoBehaviour
         a_news.transform.Find("txt_title").GetComponent<Text>().color = Image_noImgLittleNews_perfab.transform.Find("txt_title").GetComponent<Text>().color;
         a_news.color = Image_noImgLittleNews_perfab.color;
         RectTransform the_RT = a_news.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)0.8, (float)0.8);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)115);
-        the_RT.DOScale(new Vector3((float)1, (float)1, (float)1), 1);
+        the_RT.localScale = new Vector2(0.8f, 0.8f);
+        the_RT.anchoredPosition = new Vector2(0, 115);
+        the_RT.DOScale(new Vector3(1, 1, 1), 1);
         // The toast stays 1.5s plus 0.1s per character; a 10-character message lasts 2.5s. The
         // white variant uses 2.5s as its base.
         float howLong = 1.5f + whatNews.Length * 0.1f;
@@ -1043,9 +1043,9 @@ public class C_Client : MonoBehaviour
         a_news.transform.Find("txt_title").GetComponent<Text>().text = whatNews;
         a_news.transform.Find("txt_title").GetComponent<Text>().color = Color.white;
         RectTransform the_RT = a_news.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)0.8, (float)0.8);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)115);
-        the_RT.DOScale(new Vector3((float)1, (float)1, (float)1), 1);
+        the_RT.localScale = new Vector2(0.8f, 0.8f);
+        the_RT.anchoredPosition = new Vector2(0, 115);
+        the_RT.DOScale(new Vector3(1, 1, 1), 1);
         float howLong = 2.5f + whatNews.Length * 0.1f;
         DOTween.Sequence().AppendInterval(howLong).AppendCallback(() => { SimplePool.Despawn(a_news.gameObject); });
         //颜色单独设置下
@@ -1059,8 +1059,8 @@ public class C_Client : MonoBehaviour
         //图片
         a_news.transform.Find("Image_who").GetComponent<Image>().overrideSprite = whatSprite;
         RectTransform the_RT = a_news.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)0);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 0);
         a_news.transform.Find("txt_title").GetComponent<Text>().text = sayWhat;
         float howLong = 1.5f + sayWhat.Length * 0.1f;
         DOTween.Sequence().AppendInterval(howLong).AppendCallback(() => { SimplePool.Despawn(a_news.gameObject); });
@@ -1072,8 +1072,8 @@ public class C_Client : MonoBehaviour
         Image aaa = UnityEngine.Object.Instantiate<Image>(img_ReStartGame_perfab);
         aaa.transform.SetParent(canvas_main.transform);
         RectTransform the_RT = aaa.GetComponent<RectTransform>();
-        the_RT.localScale = new Vector2((float)1, (float)1);
-        the_RT.anchoredPosition = new Vector2((float)0, (float)82);
+        the_RT.localScale = new Vector2(1, 1);
+        the_RT.anchoredPosition = new Vector2(0, 82);
     }
 
 

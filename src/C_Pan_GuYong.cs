@@ -124,7 +124,7 @@ public class C_pan_GuYong : MonoBehaviour
     void addGuYongImg(int where)
     {
         Button aBtn = Instantiate(btn_aGuYong_perfab);
-        aBtn.transform.Find("img_pic").GetComponent<Image>().overrideSprite = SoldierSprite.whatSoldierSpriteUWant((string)C_Date.guYongs[where].Name);//设置雇佣兵头像
+        aBtn.transform.Find("img_pic").GetComponent<Image>().overrideSprite = SoldierSprite.whatSoldierSpriteUWant(C_Date.guYongs[where].Name);//设置雇佣兵头像
         aBtn.transform.Find("txt_name").GetComponent<Text>().text = C_Date.guYongs[where].Name;//设置雇佣兵名字
         aBtn.transform.SetParent(Content_guYongMain.transform);
         aBtn.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);//设置大小
@@ -209,7 +209,7 @@ public class C_pan_GuYong : MonoBehaviour
         txt_guYongNeed[0].text = who.Name + " 雇佣花费：";
         // The "0,0" format groups thousands and pads to at least two digits, so 5 shows as "05"
         // and 1234567 as "1,234,567".
-        txt_guYongNeed[1].text = string.Format("{0:0,0}", (long)who.costGold_GuYong);
+        txt_guYongNeed[1].text = string.Format("{0:0,0}", who.costGold_GuYong);
         if ((long)C_Date.Gold < who.costGold_GuYong)
         {
             txt_guYongNeed[1].GetComponent<Text>().color = Color.red;
@@ -230,7 +230,7 @@ public class C_pan_GuYong : MonoBehaviour
         {
             img_guYongNeed_ziYuan.GetComponent<Image>().overrideSprite = ZiYuanSprite.ZiYuanSprites[who.ziYuan];
             txt_whatZiYuanNeed.text = returnTheZiYuanName(who.ziYuan);
-            txt_guYongNeed[2].text = string.Format("{0:0,0}", (long)who.costZiYuan_GuYong);
+            txt_guYongNeed[2].text = string.Format("{0:0,0}", who.costZiYuan_GuYong);
             img_guYongNeed_ziYuan.gameObject.SetActive(true);
             txt_whatZiYuanNeed.gameObject.SetActive(true);
             txt_guYongNeed[2].gameObject.SetActive(true);

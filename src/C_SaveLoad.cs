@@ -198,8 +198,8 @@ public class C_SaveLoad : MonoBehaviour
 		int num2 = 0;
 		int num3 = 0;
 		num = (int)(how / 10000000000000L);
-		num2 = (int)((how - (long)num * 10000000000000L) / 10000000L);
-		num3 = (int)(how - (long)num * 10000000000000L - (long)num2 * 10000000L);
+		num2 = (int)((how - num * 10000000000000L) / 10000000L);
+		num3 = (int)(how - num * 10000000000000L - num2 * 10000000L);
 		ObscuredPrefs.SetInt("int_ATKNumOne" + x.ToString(), num);
 		ObscuredPrefs.SetInt("int_ATKNumTwo" + x.ToString(), num2);
 		ObscuredPrefs.SetInt("int_ATKNumThree" + x.ToString(), num3);
@@ -211,8 +211,8 @@ public class C_SaveLoad : MonoBehaviour
 		int num2 = 0;
 		int num3 = 0;
 		num = (int)(how / 10000000000000L);
-		num2 = (int)((how - (long)num * 10000000000000L) / 10000000L);
-		num3 = (int)(how - (long)num * 10000000000000L - (long)num2 * 10000000L);
+		num2 = (int)((how - num * 10000000000000L) / 10000000L);
+		num3 = (int)(how - num * 10000000000000L - num2 * 10000000L);
 		ObscuredPrefs.SetInt("int_ZiYuanOne" + x.ToString(), num);
 		ObscuredPrefs.SetInt("int_ZiYuanTwo" + x.ToString(), num2);
 		ObscuredPrefs.SetInt("int_ZiYuanThree" + x.ToString(), num3);
@@ -520,8 +520,8 @@ public class C_SaveLoad : MonoBehaviour
 			long value2 = long.Parse(this.realTime_save);
 			// Both times are read as milliseconds since 1970 and converted the same way, so the
 			// time-zone offset cancels out in the difference.
-			DateTime d = C_SaveLoad.ConvertIntDateTime((double)value);
-			DateTime d2 = C_SaveLoad.ConvertIntDateTime((double)value2);
+			DateTime d = C_SaveLoad.ConvertIntDateTime(value);
+			DateTime d2 = C_SaveLoad.ConvertIntDateTime(value2);
 			TimeSpan timeSpan = d - d2;
 			// Ticks are divided by 10^7 to get seconds. Five seconds are then taken off, and the
 			// total is capped at one day (86,400 s).
@@ -575,7 +575,7 @@ public class C_SaveLoad : MonoBehaviour
 					// Offline damage is ATK / AttCD per second, times the boss multiplier, times
 					// seconds away. For example, ATK 1000, AttCD 2, multiplier 0.8 and 600 s give
 					// 240,000.
-					num2 += (long)((double)(C_Date.Soldiers[i].ATK / C_Date.Soldiers[i].AttCD) * num3 * (double)num);
+					num2 += (long)((double)(C_Date.Soldiers[i].ATK / C_Date.Soldiers[i].AttCD) * num3 * num);
 				}
 				// A negative total means the long overflowed, so it is clamped to 9×10^18 like a
 				// too-large value.
@@ -613,7 +613,7 @@ public class C_SaveLoad : MonoBehaviour
 								// capped at 10^9.
 								if (C_Date.Soldiers[k].ziYuan < 6 && C_Date.Soldiers[k].ziYuan >= 0)
 								{
-									int num4 = (int)((double)num * 0.1 / C_Date.Soldiers[k].AttCD);
+									int num4 = (int)(num * 0.1 / C_Date.Soldiers[k].AttCD);
 									if (num4 > 0)
 									{
 										array2[C_Date.Soldiers[k].ziYuan] += num4 * (20 + lV * 10);
@@ -641,10 +641,10 @@ public class C_SaveLoad : MonoBehaviour
 							{
 								// A soldier contributes only if it attacked at least once during
 								// 5% of the offline time.
-								int num6 = (int)((double)num * 0.05 / C_Date.Soldiers[m].AttCD);
+								int num6 = (int)(num * 0.05 / C_Date.Soldiers[m].AttCD);
 								if (num6 > 0)
 								{
-									num5 += (long)((double)(num6 * C_Date.Soldiers[m].ATK) * (0.35 + (double)lV2 * 0.15));
+									num5 += (long)(num6 * C_Date.Soldiers[m].ATK * (0.35 + lV2 * 0.15));
 								}
 								if (num5 > 9000000000000000000L || num5 < 0L)
 								{
@@ -666,24 +666,24 @@ public class C_SaveLoad : MonoBehaviour
 							int lV3 = C_Date.ShengQis[n].LV;
 							for (int i = 0; i < C_Date.Soldiers.Count; i++)
 							{
-								int num7 = (int)((double)num / C_Date.Soldiers[i].AttCD);
+								int num7 = (int)(num / C_Date.Soldiers[i].AttCD);
 								// Range(int, int) excludes its maximum, so this succeeds with
 								// chance (num7+1)/(60000+num7). For example, num7 = 600 gives
 								// about 1%. Each further bonus must pass a harder roll, to a
 								// maximum of three per soldier.
 								if (num7 > 0 && UnityEngine.Random.Range(0, 60000 + num7) <= num7)
 								{
-									long num8 = (long)((double)C_Date.Soldiers[i].ATK * (0.004 + (double)lV3 * 0.002));
+									long num8 = (long)(C_Date.Soldiers[i].ATK * (0.004 + lV3 * 0.002));
 									C_pan_Soldier.public_addATK(i, num8);
-									C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + (double)lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+									C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
 									if (UnityEngine.Random.Range(0, 80000 + num7) <= num7)
 									{
 										C_pan_Soldier.public_addATK(i, num8);
-										C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + (double)lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+										C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
 										if (UnityEngine.Random.Range(0, 100000 + num7) <= num7)
 										{
 											C_pan_Soldier.public_addATK(i, num8);
-											C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + (double)lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+											C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
 										}
 									}
 								}

@@ -125,7 +125,7 @@ public class C_Server : MonoBehaviour {
 
 
 	public static void Attack_u(){
-		C_Client.change_Both ((long)C_Date.ATK_u);
+		C_Client.change_Both (C_Date.ATK_u);
 	}
 
 	public static void Effect_ChongBai(){

@@ -53,13 +53,13 @@ public class C_Win : MonoBehaviour
             image.transform.SetParent(img_background.transform);
             image.GetComponent<Image>().overrideSprite = theBreakBoss_sprite[i];
             RectTransform rt = image.GetComponent<RectTransform>();
-            float sx = -189 + (float)(i % 8) * 54f;
-            float sy = -539.875f + (float)(i / 8) * 56.25f;
+            float sx = -189 + (i % 8) * 54f;
+            float sy = -539.875f + (i / 8) * 56.25f;
             rt.transform.localScale = new Vector2(1, 1);
             rt.anchoredPosition = new Vector2(sx, sy);
             // The integer Random.Range excludes its upper bound, giving 6..14 and so a scale of
             // 0.6..1.4.
-            float r = (float)UnityEngine.Random.Range(6, 15) * 0.1f;
+            float r = UnityEngine.Random.Range(6, 15) * 0.1f;
             rt.DOScale(new Vector3(r, r, 1), 2.5f);
             theBreakBoss.Add(image);
         }

@@ -384,7 +384,7 @@ public class C_Win_New : MonoBehaviour {
 		
 		// Each relic i is stored as ShengQiBianHao{i} and ShengQiLV{i}, with the count under
 		// howMuchShengQi.
-		int length = (int)C_Date.ShengQis.Count;
+		int length = C_Date.ShengQis.Count;
 		
 		ObscuredPrefs.SetInt ("howMuchShengQi", length);
 		

@@ -87,7 +87,7 @@ public class C_pan_Soldier : MonoBehaviour {
     public static void addSoldier(BaseSoldierClass who) {
 
         //创建图片物体对象
-        Image img = Instantiate(img_aSoldier_perfab) as Image;
+        Image img = Instantiate(img_aSoldier_perfab);
 
         //将图片渲染、名字设定
         img.transform.Find("img_pic").GetComponent<Image>().overrideSprite = SoldierSprite.whatSoldierSpriteUWant(who.Name);

@@ -12,7 +12,7 @@ public class ShouZhiTiaoDong : MonoBehaviour {
 		RectTransform rectTransform1 = this.gameObject.GetComponent<RectTransform>();
 		
 		rectTransform1.DOLocalMove (new Vector3 (xx, yy+40f, 0), 1.2f, false);
-		Timer.Wait((double)(1.2f),delegate()
+		Timer.Wait(1.2f,delegate()
 		           { 
 			goDown (xx, yy);
 		});
@@ -24,7 +24,7 @@ public class ShouZhiTiaoDong : MonoBehaviour {
 		RectTransform rectTransform1 = this.gameObject.GetComponent<RectTransform>();
 		
 		rectTransform1.DOLocalMove (new Vector3 (xx, yy, 0), 1.2f, false);
-		Timer.Wait((double)(1.2f),delegate()
+		Timer.Wait(1.2f,delegate()
 		           { 
 			goUp (xx, yy);
 		});

@@ -59,7 +59,7 @@ public class JobsSystemTests : NextStartTest
         string row = Screen("Content_showSoldier/img_aSoldier_perfab(Clone)[1]");
         foreach (string s in new[] { "\"初级士兵\"", "txt_lv_num \"4\"", "txt_atk_num \"4,321\"", "txt_attcd_num \"2.97 秒\"" })
             Assert.Contains(s, row);
-        Assert.Equal((3, 2), ((int)C_Date.Soldiers[1].AddATK_LV, (int)C_Date.Soldiers[1].costAttCD_LV));
+        Assert.Equal((3, 2), (C_Date.Soldiers[1].AddATK_LV, C_Date.Soldiers[1].costAttCD_LV));
         Assert.Contains("txt_HP \"100,000,000\"", Screen("Canvas"));
         Click("btn_ziYuan");
         Assert.Contains("txt_ziYuans2 \"12345\"", Screen("pan_ziYuan"));

@@ -222,8 +222,8 @@ public class RulesCombatTests : GameTest
             Assert.Equal(slots + 1, (int)C_Date.howJinHuaMingEr);
             Assert.Equal(boss[k], win.img_theBOSS_public.overrideSprite.name);
             if (k < 2) Assert.Equal(gold + (k == 0 ? 300000 : 990000) + 1000000, (long)C_Date.Gold);
-            Assert.Equal(up(hero, heroUp[k]), (long)C_Date.Soldiers[0].ATK);
-            Assert.Equal(up(tiny, tinyUp[k]), (long)C_Date.Soldiers[1].ATK);
+            Assert.Equal(up(hero, heroUp[k]), C_Date.Soldiers[0].ATK);
+            Assert.Equal(up(tiny, tinyUp[k]), C_Date.Soldiers[1].ATK);
             Assert.Equal(cd - Math.Truncate(cd * cdDown[k] * 10000) / 10000, C_Date.Soldiers[0].AttCD, 9);
             Assert.Equal(chests + (k == 4 ? 3 : 0), (int)C_Date.num_TianCiBaoXiang);
             if (k != 4) Assert.Equal((bread + (k == 5 ? 300000 : 0), magic + (k == 6 ? 30000 : 0)), ((long)C_Date.ZiYuans[0], (long)C_Date.ZiYuans[4]));
