@@ -194,28 +194,22 @@ public class C_SaveLoad : MonoBehaviour
 
 	private void SaveATK(int x, long how)
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		num = (int)(how / 10000000000000L);
-		num2 = (int)((how - num * 10000000000000L) / 10000000L);
-		num3 = (int)(how - num * 10000000000000L - num2 * 10000000L);
-		ObscuredPrefs.SetInt("int_ATKNumOne" + x.ToString(), num);
-		ObscuredPrefs.SetInt("int_ATKNumTwo" + x.ToString(), num2);
-		ObscuredPrefs.SetInt("int_ATKNumThree" + x.ToString(), num3);
+		int numOne = (int)(how / 10000000000000L);
+		int numTwo = (int)((how - numOne * 10000000000000L) / 10000000L);
+		int numThree = (int)(how - numOne * 10000000000000L - numTwo * 10000000L);
+		ObscuredPrefs.SetInt("int_ATKNumOne" + x.ToString(), numOne);
+		ObscuredPrefs.SetInt("int_ATKNumTwo" + x.ToString(), numTwo);
+		ObscuredPrefs.SetInt("int_ATKNumThree" + x.ToString(), numThree);
 	}
 
 	private void SaveZiYuan(int x, long how)
 	{
-		int num = 0;
-		int num2 = 0;
-		int num3 = 0;
-		num = (int)(how / 10000000000000L);
-		num2 = (int)((how - num * 10000000000000L) / 10000000L);
-		num3 = (int)(how - num * 10000000000000L - num2 * 10000000L);
-		ObscuredPrefs.SetInt("int_ZiYuanOne" + x.ToString(), num);
-		ObscuredPrefs.SetInt("int_ZiYuanTwo" + x.ToString(), num2);
-		ObscuredPrefs.SetInt("int_ZiYuanThree" + x.ToString(), num3);
+		int numOne = (int)(how / 10000000000000L);
+		int numTwo = (int)((how - numOne * 10000000000000L) / 10000000L);
+		int numThree = (int)(how - numOne * 10000000000000L - numTwo * 10000000L);
+		ObscuredPrefs.SetInt("int_ZiYuanOne" + x.ToString(), numOne);
+		ObscuredPrefs.SetInt("int_ZiYuanTwo" + x.ToString(), numTwo);
+		ObscuredPrefs.SetInt("int_ZiYuanThree" + x.ToString(), numThree);
 	}
 
 	private IEnumerator timeToLoad()
@@ -259,38 +253,38 @@ public class C_SaveLoad : MonoBehaviour
 			{
 				C_pan_GuYong.toGuYong(ObscuredPrefs.GetInt("whichHaveGuYong" + i.ToString()));
 			}
-			for (int value = 0; value < 37; value++)
+			for (int i = 0; i < 37; i++)
 			{
-				C_Date.whatSoldierSkill[value] = ObscuredPrefs.GetInt("NewSkill" + value.ToString());
-				if (C_Date.whatSoldierSkill[value] != 0)
+				C_Date.whatSoldierSkill[i] = ObscuredPrefs.GetInt("NewSkill" + i.ToString());
+				if (C_Date.whatSoldierSkill[i] != 0)
 				{
-					C_JinHua.toAddNewSkill(value, C_Date.whatSoldierSkill[value] - 1);
+					C_JinHua.toAddNewSkill(i, C_Date.whatSoldierSkill[i] - 1);
 				}
 			}
 			if (C_Date.whatSoldierSkill[17] == 18 && !ObscuredPrefs.HasKey("YTGbuChang"))
 			{
-				int num = UnityEngine.Random.Range(0, 19);
+				int newSkill = UnityEngine.Random.Range(0, 19);
 				do
 				{
-					num = UnityEngine.Random.Range(0, 19);
+					newSkill = UnityEngine.Random.Range(0, 19);
 				}
-				while (num == 17);
-				C_JinHua.toAddNewSkill(17, num);
-				C_Date.whatSoldierSkill[17] = num + 1;
+				while (newSkill == 17);
+				C_JinHua.toAddNewSkill(17, newSkill);
+				C_Date.whatSoldierSkill[17] = newSkill + 1;
 				C_Client.show_littleNews_XYC("鸦天狗的八岐技能已为随机新技能替换！十分抱歉，补偿您1000幸运草~");
 				ObscuredPrefs.SetInt("YTGbuChang", 1);
 				C_pan_XingYunCao.changeXingYunCao(1000);
 			}
 			if (C_Date.whatSoldierSkill[23] == 19 && !ObscuredPrefs.HasKey("YJKbuChang"))
 			{
-				int num2 = UnityEngine.Random.Range(0, 25);
+				int newSkill = UnityEngine.Random.Range(0, 25);
 				do
 				{
-					num2 = UnityEngine.Random.Range(0, 25);
+					newSkill = UnityEngine.Random.Range(0, 25);
 				}
-				while (num2 == 18);
-				C_JinHua.toAddNewSkill(23, num2);
-				C_Date.whatSoldierSkill[23] = num2 + 1;
+				while (newSkill == 18);
+				C_JinHua.toAddNewSkill(23, newSkill);
+				C_Date.whatSoldierSkill[23] = newSkill + 1;
 				C_Client.show_littleNews_XYC("夜剑客的额外连斩技能已为随机新技能替换！十分抱歉，补偿您1000幸运草~");
 				ObscuredPrefs.SetInt("YJKbuChang", 1);
 				C_pan_XingYunCao.changeXingYunCao(1000);
@@ -428,8 +422,8 @@ public class C_SaveLoad : MonoBehaviour
 			}
 			if (ObscuredPrefs.HasKey("howMuchShengQi"))
 			{
-				int count2 = ObscuredPrefs.GetInt("howMuchShengQi");
-				for (int i = 0; i < count2; i++)
+				int shengQiCount = ObscuredPrefs.GetInt("howMuchShengQi");
+				for (int i = 0; i < shengQiCount; i++)
 				{
 					C_ShengQi.toAddAShengQi(ObscuredPrefs.GetInt("ShengQiBianHao" + i.ToString()));
 					for (int j = 1; j < ObscuredPrefs.GetInt("ShengQiLV" + i.ToString()); j++)
@@ -467,8 +461,7 @@ public class C_SaveLoad : MonoBehaviour
 				for (int i = 0; i < count; i++)
 				{
 					// AttCD is saved as a float and goes through a string on its way to double.
-					string s = ObscuredPrefs.GetFloat("howAttCD" + i.ToString()).ToString();
-					C_Date.Soldiers[i].AttCD = Convert.ToDouble(s);
+					C_Date.Soldiers[i].AttCD = Convert.ToDouble(ObscuredPrefs.GetFloat("howAttCD" + i.ToString()).ToString());
 					C_pan_Soldier.showSoldierDate(i);
 				}
 			}
@@ -480,8 +473,7 @@ public class C_SaveLoad : MonoBehaviour
 			{
 				// Saves without this key get the value rebuilt from progress. For example,
 				// TongGuanCiShu_new = 2 and WhichBOSS = 5 add 26 and then 5.
-				int num3 = C_Date.TongGuanCiShu_new * 13;
-				C_JinHua.addJinHuaMingE(num3);
+				C_JinHua.addJinHuaMingE(C_Date.TongGuanCiShu_new * 13);
 				C_JinHua.addJinHuaMingE(C_Date.WhichBOSS);
 			}
 			if (!ObscuredPrefs.HasKey("isNewBoss"))
@@ -516,58 +508,58 @@ public class C_SaveLoad : MonoBehaviour
 	{
 		if (this.realTime_now != null && this.realTime_save != null && this.realTime_save != string.Empty)
 		{
-			long value = long.Parse(this.realTime_now);
-			long value2 = long.Parse(this.realTime_save);
+			long nowTime = long.Parse(this.realTime_now);
+			long saveTime = long.Parse(this.realTime_save);
 			// Both times are read as milliseconds since 1970 and converted the same way, so the
 			// time-zone offset cancels out in the difference.
-			DateTime d = C_SaveLoad.ConvertIntDateTime(value);
-			DateTime d2 = C_SaveLoad.ConvertIntDateTime(value2);
-			TimeSpan timeSpan = d - d2;
+			DateTime nowDate = C_SaveLoad.ConvertIntDateTime(nowTime);
+			DateTime saveDate = C_SaveLoad.ConvertIntDateTime(saveTime);
+			TimeSpan timeSpan = nowDate - saveDate;
 			// Ticks are divided by 10^7 to get seconds. Five seconds are then taken off, and the
 			// total is capped at one day (86,400 s).
-			long num = timeSpan.Ticks / 10000000L;
-			num -= 5L;
-			if (num > 86400L)
+			long seconds = timeSpan.Ticks / 10000000L;
+			seconds -= 5L;
+			if (seconds > 86400L)
 			{
-				num = 86400L;
+				seconds = 86400L;
 			}
 			// Reward cooldowns count down by the time away and are clamped at 0. A clock that goes
 			// backwards gives a negative value, which raises them instead.
-			C_Date.XYC_TVcd -= (int)num;
+			C_Date.XYC_TVcd -= (int)seconds;
 			if (C_Date.XYC_TVcd < 0)
 			{
 				C_Date.XYC_TVcd = 0;
 			}
-			C_Date.XYC_FXcd -= (int)num;
+			C_Date.XYC_FXcd -= (int)seconds;
 			if (C_Date.XYC_FXcd < 0)
 			{
 				C_Date.XYC_FXcd = 0;
 			}
 			// Rewards apply only when more than 5 seconds have passed after the deduction.
-			if (num > 5L)
+			if (seconds > 5L)
 			{
-				long num2 = 0L;
-				long[] array = new long[6];
-				double num3 = 1.0;
+				long damage = 0L;
+				long[] ziYuanGet = new long[6];
+				double bossRate = 1.0;
 				switch (C_Date.WhichBOSS)
 				{
 				case 6:
-					num3 = 0.73;
+					bossRate = 0.73;
 					break;
 				case 8:
-					num3 = 0.8;
+					bossRate = 0.8;
 					break;
 				case 10:
-					num3 = 0.9;
+					bossRate = 0.9;
 					break;
 				case 11:
-					num3 = 0.6;
+					bossRate = 0.6;
 					break;
 				case 12:
-					num3 = 0.3;
+					bossRate = 0.3;
 					break;
 				case 13:
-					num3 = 0.1;
+					bossRate = 0.1;
 					break;
 				}
 				for (int i = 0; i < C_Date.Soldiers.Count; i++)
@@ -575,15 +567,15 @@ public class C_SaveLoad : MonoBehaviour
 					// Offline damage is ATK / AttCD per second, times the boss multiplier, times
 					// seconds away. For example, ATK 1000, AttCD 2, multiplier 0.8 and 600 s give
 					// 240,000.
-					num2 += (long)((double)(C_Date.Soldiers[i].ATK / C_Date.Soldiers[i].AttCD) * num3 * num);
+					damage += (long)((double)(C_Date.Soldiers[i].ATK / C_Date.Soldiers[i].AttCD) * bossRate * seconds);
 				}
 				// A negative total means the long overflowed, so it is clamped to 9×10^18 like a
 				// too-large value.
-				if (num2 >= 9000000000000000000L || num2 < 0L)
+				if (damage >= 9000000000000000000L || damage < 0L)
 				{
-					num2 = 9000000000000000000L;
+					damage = 9000000000000000000L;
 				}
-				C_Date.HP -= num2;
+				C_Date.HP -= damage;
 				// Offline damage can never finish the boss; HP is left at 100 at minimum.
 				if (C_Date.HP <= 0L)
 				{
@@ -592,20 +584,20 @@ public class C_SaveLoad : MonoBehaviour
 				C_Client.show_HP();
 				// Each building adds seconds divided by its rate. For example, 3 buildings of type
 				// 0 over 600 s give 3 × 600 / 3 = 600.
-				array[0] = (long)C_Date.Buildings[0] * num / 3L;
-				array[1] = (long)C_Date.Buildings[1] * num / 5L;
-				array[2] = (long)C_Date.Buildings[2] * num / 11L;
-				array[3] = (long)C_Date.Buildings[3] * num / 11L;
-				array[4] = (long)C_Date.Buildings[4] * num / 16L;
-				array[5] = (long)C_Date.Buildings[5] * num / 19L;
-				if (num > 60L)
+				ziYuanGet[0] = (long)C_Date.Buildings[0] * seconds / 3L;
+				ziYuanGet[1] = (long)C_Date.Buildings[1] * seconds / 5L;
+				ziYuanGet[2] = (long)C_Date.Buildings[2] * seconds / 11L;
+				ziYuanGet[3] = (long)C_Date.Buildings[3] * seconds / 11L;
+				ziYuanGet[4] = (long)C_Date.Buildings[4] * seconds / 16L;
+				ziYuanGet[5] = (long)C_Date.Buildings[5] * seconds / 19L;
+				if (seconds > 60L)
 				{
 					for (int j = 0; j < C_Date.ShengQis.Count; j++)
 					{
 						if (C_Date.ShengQis[j].BianHao == 8)
 						{
-							int lV = C_Date.ShengQis[j].LV;
-							int[] array2 = new int[6];
+							int shengQiLV = C_Date.ShengQis[j].LV;
+							int[] sheQuGet = new int[6];
 							for (int k = 0; k < C_Date.Soldiers.Count; k++)
 							{
 								// Only soldiers with a resource index from 0 to 5 contribute,
@@ -613,77 +605,77 @@ public class C_SaveLoad : MonoBehaviour
 								// capped at 10^9.
 								if (C_Date.Soldiers[k].ziYuan < 6 && C_Date.Soldiers[k].ziYuan >= 0)
 								{
-									int num4 = (int)(num * 0.1 / C_Date.Soldiers[k].AttCD);
-									if (num4 > 0)
+									int attacks = (int)(seconds * 0.1 / C_Date.Soldiers[k].AttCD);
+									if (attacks > 0)
 									{
-										array2[C_Date.Soldiers[k].ziYuan] += num4 * (20 + lV * 10);
+										sheQuGet[C_Date.Soldiers[k].ziYuan] += attacks * (20 + shengQiLV * 10);
 									}
-									if (array2[C_Date.Soldiers[k].ziYuan] > 1000000000)
+									if (sheQuGet[C_Date.Soldiers[k].ziYuan] > 1000000000)
 									{
-										array2[C_Date.Soldiers[k].ziYuan] = 1000000000;
+										sheQuGet[C_Date.Soldiers[k].ziYuan] = 1000000000;
 									}
 								}
 							}
-							C_Client.show_sheQuZhiZhuaGet(array2);
+							C_Client.show_sheQuZhiZhuaGet(sheQuGet);
 							break;
 						}
 					}
 				}
-				if (num > 60L)
+				if (seconds > 60L)
 				{
 					for (int l = 0; l < C_Date.ShengQis.Count; l++)
 					{
 						if (C_Date.ShengQis[l].BianHao == 15)
 						{
-							int lV2 = C_Date.ShengQis[l].LV;
-							long num5 = 0L;
+							int shengQiLV = C_Date.ShengQis[l].LV;
+							long goldGet = 0L;
 							for (int m = 0; m < C_Date.Soldiers.Count; m++)
 							{
 								// A soldier contributes only if it attacked at least once during
 								// 5% of the offline time.
-								int num6 = (int)(num * 0.05 / C_Date.Soldiers[m].AttCD);
-								if (num6 > 0)
+								int attacks = (int)(seconds * 0.05 / C_Date.Soldiers[m].AttCD);
+								if (attacks > 0)
 								{
-									num5 += (long)(num6 * C_Date.Soldiers[m].ATK * (0.35 + lV2 * 0.15));
+									goldGet += (long)(attacks * C_Date.Soldiers[m].ATK * (0.35 + shengQiLV * 0.15));
 								}
-								if (num5 > 9000000000000000000L || num5 < 0L)
+								if (goldGet > 9000000000000000000L || goldGet < 0L)
 								{
-									num5 = 9000000000000000000L;
+									goldGet = 9000000000000000000L;
 								}
 							}
-							C_Client.add_Gold(num5);
-							C_Client.show_ImageAndBtnOK_commonNews("离线期间，通过黄金权杖获得了<color=#ffff00>" + num5.ToString() + "</color>金币！", ShengQiSprite.ShengQiSprites[15]);
+							C_Client.add_Gold(goldGet);
+							C_Client.show_ImageAndBtnOK_commonNews("离线期间，通过黄金权杖获得了<color=#ffff00>" + goldGet.ToString() + "</color>金币！", ShengQiSprite.ShengQiSprites[15]);
 							break;
 						}
 					}
 				}
-				if (num > 70L)
+				if (seconds > 70L)
 				{
 					for (int n = 0; n < C_Date.ShengQis.Count; n++)
 					{
 						if (C_Date.ShengQis[n].BianHao == 7)
 						{
-							int lV3 = C_Date.ShengQis[n].LV;
+							int shengQiLV = C_Date.ShengQis[n].LV;
 							for (int i = 0; i < C_Date.Soldiers.Count; i++)
 							{
-								int num7 = (int)(num / C_Date.Soldiers[i].AttCD);
+								int attacks = (int)(seconds / C_Date.Soldiers[i].AttCD);
 								// Range(int, int) excludes its maximum, so this succeeds with
-								// chance (num7+1)/(60000+num7). For example, num7 = 600 gives
+								// chance (attacks+1)/(60000+attacks). For example, attacks = 600 gives
 								// about 1%. Each further bonus must pass a harder roll, to a
 								// maximum of three per soldier.
-								if (num7 > 0 && UnityEngine.Random.Range(0, 60000 + num7) <= num7)
+								if (attacks > 0 && UnityEngine.Random.Range(0, 60000 + attacks) <= attacks)
 								{
-									long num8 = (long)(C_Date.Soldiers[i].ATK * (0.004 + lV3 * 0.002));
-									C_pan_Soldier.public_addATK(i, num8);
-									C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
-									if (UnityEngine.Random.Range(0, 80000 + num7) <= num7)
+									long addATK = (long)(C_Date.Soldiers[i].ATK * (0.004 + shengQiLV * 0.002));
+									C_pan_Soldier.public_addATK(i, addATK);
+									C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + shengQiLV * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+									if (UnityEngine.Random.Range(0, 80000 + attacks) <= attacks)
 									{
-										C_pan_Soldier.public_addATK(i, num8);
-										C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
-										if (UnityEngine.Random.Range(0, 100000 + num7) <= num7)
+										C_pan_Soldier.public_addATK(i, addATK);
+										C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + shengQiLV * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+										if (UnityEngine.Random.Range(0, 100000 + attacks) <= attacks)
 										{
-											C_pan_Soldier.public_addATK(i, num8);
-											C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + lV3 * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
+											C_pan_Soldier.public_addATK(i, addATK);
+											C_Client.show_XYC_commonNews("红龙之心使" + C_Date.Soldiers[i].Name + "的攻击力增加了" + ((0.004 + shengQiLV * 0.002) * 100.0).ToString() + "%！", C_Date.Soldiers[i].Name);
 										}
 									}
 								}
@@ -692,7 +684,7 @@ public class C_SaveLoad : MonoBehaviour
 						}
 					}
 				}
-				C_Client.show_liXian(num2, array);
+				C_Client.show_liXian(damage, ziYuanGet);
 				// After saving, the fetched current time is stored, so that the next launch counts
 				// time away only from this point.
 				this.SaveGame();
@@ -703,10 +695,8 @@ public class C_SaveLoad : MonoBehaviour
 
 	public static DateTime ConvertIntDateTime(double d)
 	{
-		DateTime result = DateTime.MinValue;
 		// d is milliseconds after the Unix epoch, shifted to local time.
-		result = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(d);
-		return result;
+		return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1)).AddMilliseconds(d);
 	}
 
 	private ObscuredInt int_HPNumOne = 0;
