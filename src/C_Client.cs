@@ -487,7 +487,7 @@ public class C_Client : MonoBehaviour
         // At HP 0 the images are left as they were, so the last non-zero value stays on screen.
         if (C_Date.HP > 0)
         {
-            long XX = C_Date.HP;
+            long rest = C_Date.HP;
             //秒量 hp_numSprite x=属于第几个数字
             //改变完成
             for (int i = 0; i < 19; i++)
@@ -496,9 +496,9 @@ public class C_Client : MonoBehaviour
                 // for 10^(18-i). Example: HP 1234 gives slots 0..14 as 0, then 1,2,3,4 in slots
                 // 15..18. Nineteen slots cover every non-negative long, and each digit (0-9)
                 // indexes NumSprites.
-                nums_HP[i] = XX / (long)System.Math.Pow(10, 18 - i);
+                nums_HP[i] = rest / (long)System.Math.Pow(10, 18 - i);
                 img_NumHPs[i].GetComponent<Image>().overrideSprite = NumSprite.NumSprites[nums_HP[i]];
-                XX -= nums_HP[i] * (long)System.Math.Pow(10, 18 - i);
+                rest -= nums_HP[i] * (long)System.Math.Pow(10, 18 - i);
             }
             //假数字
             HPhowMuch = C_Date.HP.ToString().Length;
@@ -535,10 +535,10 @@ public class C_Client : MonoBehaviour
     //自己随时调整 图片的位置 确保位数显示正确
     private static void zhuanHuanGoldNum()
     {
-        long XX = C_Date.Gold;
+        long rest = C_Date.Gold;
         // A negative Gold would make the digit math index NumSprites with a negative value, so
         // nothing is drawn then.
-        if (XX >= 0)
+        if (rest >= 0)
         {
             // Gold digits are left-aligned, unlike HP: slot 0 holds the most significant digit and
             // only the first "how" slots are shown. Example: Gold 507 fills slots 0,1,2 with 5,0,7
@@ -550,9 +550,9 @@ public class C_Client : MonoBehaviour
                 // so stale digits never show.
                 if (how - i - 1 >= 0)
                 {
-                    nums_Gold[i] = XX / (long)System.Math.Pow(10, how - i - 1);
+                    nums_Gold[i] = rest / (long)System.Math.Pow(10, how - i - 1);
                     img_NumGolds[i].GetComponent<Image>().overrideSprite = NumSprite.NumSprites[nums_Gold[i]];
-                    XX -= nums_Gold[i] * (long)System.Math.Pow(10, how - i - 1);
+                    rest -= nums_Gold[i] * (long)System.Math.Pow(10, how - i - 1);
                 }
 
             }
@@ -571,10 +571,10 @@ public class C_Client : MonoBehaviour
     //文本GOLD的改变
     private static void showTextGold()
     {
-        long XX = C_Date.Gold;
-        if (XX >= 0)
+        long gold = C_Date.Gold;
+        if (gold >= 0)
         {
-            txt_Gold.text = (string.Format("{0:0,0}", XX));
+            txt_Gold.text = (string.Format("{0:0,0}", gold));
         }
     }
 
@@ -601,10 +601,10 @@ public class C_Client : MonoBehaviour
         a_txt.transform.SetParent(btn_theBoss.transform);
         RectTransform the_RT = a_txt.GetComponent<RectTransform>();
         the_RT.localScale = new Vector2(1.2f, 1.2f);//缩放                                                                
-        int ZZR = UnityEngine.Random.Range(-200, 201);
-        int ZZT = UnityEngine.Random.Range(-140, 71);
-        the_RT.anchoredPosition = new Vector2(ZZR, ZZT);//调整位置
-        the_RT.DOLocalMove(new Vector3(ZZR, ZZT + 70, 0), 1.5f, false).OnComplete(() =>
+        int randX = UnityEngine.Random.Range(-200, 201);
+        int randY = UnityEngine.Random.Range(-140, 71);
+        the_RT.anchoredPosition = new Vector2(randX, randY);//调整位置
+        the_RT.DOLocalMove(new Vector3(randX, randY + 70, 0), 1.5f, false).OnComplete(() =>
         {
             SimplePool.Despawn(a_txt.gameObject);
         });
@@ -613,12 +613,12 @@ public class C_Client : MonoBehaviour
     //对boss 写伤害
     public static void show_Attack_atBoss(long how)
     {
-        Image a_txt = SimplePool.Spawn(numPerfab.gameObject).GetComponent<Image>();
-        a_txt.transform.SetParent(btn_theBoss.transform);
-        RectTransform the_RT = a_txt.GetComponent<RectTransform>();
+        Image a_num = SimplePool.Spawn(numPerfab.gameObject).GetComponent<Image>();
+        a_num.transform.SetParent(btn_theBoss.transform);
+        RectTransform the_RT = a_num.GetComponent<RectTransform>();
         the_RT.localScale = new Vector2(0.7f, 0.7f);
         //数字显示
-        long XX = how;
+        long rest = how;
         long[] nums = new long[19];
         int howM = 0;
         //改变完成
@@ -626,9 +626,9 @@ public class C_Client : MonoBehaviour
         {
             // Same most-significant-first split as the HP row, on the pooled number prefab, whose
             // children must be named "Image0".."Image18".
-            nums[i] = XX / (long)System.Math.Pow(10, 18 - i);
-            a_txt.transform.Find("Image" + i.ToString()).GetComponent<Image>().overrideSprite = NumSprite.NumSprites[nums[i]];
-            XX -= nums[i] * (long)System.Math.Pow(10, 18 - i);
+            nums[i] = rest / (long)System.Math.Pow(10, 18 - i);
+            a_num.transform.Find("Image" + i.ToString()).GetComponent<Image>().overrideSprite = NumSprite.NumSprites[nums[i]];
+            rest -= nums[i] * (long)System.Math.Pow(10, 18 - i);
         }
         //假数字
         howM = how.ToString().Length;
@@ -638,22 +638,22 @@ public class C_Client : MonoBehaviour
         {
             if (i < 19 - howM)
             {
-                a_txt.transform.Find("Image" + i.ToString()).gameObject.SetActive(false);
+                a_num.transform.Find("Image" + i.ToString()).gameObject.SetActive(false);
             }
             else
             {
-                a_txt.transform.Find("Image" + i.ToString()).gameObject.SetActive(true);
+                a_num.transform.Find("Image" + i.ToString()).gameObject.SetActive(true);
             }
         }
         //抖动
-        int ZZX = UnityEngine.Random.Range(-210, 211);
-        int ZZY = UnityEngine.Random.Range(-140, 71);
+        int randX = UnityEngine.Random.Range(-210, 211);
+        int randY = UnityEngine.Random.Range(-140, 71);
         // Each hidden slot moves the number 10.5 units left, so shorter numbers stay around the
         // random point; 3 digits gives an offset of -168.
-        the_RT.anchoredPosition = new Vector2(ZZX - (19 - howM) * 10.5f, ZZY);//调整位置
-        the_RT.DOLocalMove(new Vector3(ZZX - (19 - howM) * 10.5f, ZZY + 70, 0), 1.5f, false).OnComplete(() =>
+        the_RT.anchoredPosition = new Vector2(randX - (19 - howM) * 10.5f, randY);//调整位置
+        the_RT.DOLocalMove(new Vector3(randX - (19 - howM) * 10.5f, randY + 70, 0), 1.5f, false).OnComplete(() =>
         {
-            SimplePool.Despawn(a_txt.gameObject);
+            SimplePool.Despawn(a_num.gameObject);
         });
     }
     public void click_UAttack()
@@ -672,10 +672,10 @@ public class C_Client : MonoBehaviour
             a_txt.GetComponent<Text>().color = Color.blue;
             RectTransform the_RT = a_txt.GetComponent<RectTransform>();
             the_RT.localScale = new Vector2(1.2f, 1.2f);//缩放					
-            int XX = UnityEngine.Random.Range(-50, 31);
-            int YY = UnityEngine.Random.Range(-4, 17);
-            the_RT.anchoredPosition = new Vector2(140 + XX, -40 + YY);//调整位置
-            the_RT.DOLocalMove(new Vector3(140 + XX, -40 + YY + 40, 0), 1.5f, false).OnComplete(() =>
+            int randX = UnityEngine.Random.Range(-50, 31);
+            int randY = UnityEngine.Random.Range(-4, 17);
+            the_RT.anchoredPosition = new Vector2(140 + randX, -40 + randY);//调整位置
+            the_RT.DOLocalMove(new Vector3(140 + randX, -40 + randY + 40, 0), 1.5f, false).OnComplete(() =>
             {
                 SimplePool.Despawn(a_txt.gameObject);
             });
@@ -819,38 +819,38 @@ public class C_Client : MonoBehaviour
     private static void show_jiaoCheng_two()
     {
         //教程
-        Image a_shuoMing = SimplePool.Spawn(img_JiaoChengTwo.gameObject).GetComponent<Image>();
-        a_shuoMing.transform.SetParent(canvas_main.transform);
-        RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
+        Image a_jiaoCheng = SimplePool.Spawn(img_JiaoChengTwo.gameObject).GetComponent<Image>();
+        a_jiaoCheng.transform.SetParent(canvas_main.transform);
+        RectTransform the_RT_jiaoCheng = a_jiaoCheng.GetComponent<RectTransform>();
         the_RT_jiaoCheng.localScale = new Vector2(1, 1);
         the_RT_jiaoCheng.anchoredPosition = new Vector2(258, -334);
         //手指外挂
-        a_shuoMing.transform.Find("img_shouZhi").gameObject.GetComponent<RectTransform>().DOLocalMove(new Vector3(-30, 10, 0), 3, false);
+        a_jiaoCheng.transform.Find("img_shouZhi").gameObject.GetComponent<RectTransform>().DOLocalMove(new Vector3(-30, 10, 0), 3, false);
         //5秒消失
         Timer.Wait(5f,new TimerHandle(()=>{
             Destroy(image_pingBiOne.gameObject);
-            SimplePool.Despawn(a_shuoMing.gameObject);show_jiaoCheng_three();
+            SimplePool.Despawn(a_jiaoCheng.gameObject);show_jiaoCheng_three();
             }));
     }
     //显示教程3
     private static void show_jiaoCheng_three()
     {
         //封顶屏蔽按扭
-        Image image_shuoMing = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
-        image_shuoMing.transform.SetParent(canvas_main.transform);
-        RectTransform theRT = image_shuoMing.GetComponent<RectTransform>();
+        Image a_pingBiTopBtn = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
+        a_pingBiTopBtn.transform.SetParent(canvas_main.transform);
+        RectTransform theRT = a_pingBiTopBtn.GetComponent<RectTransform>();
         theRT.localScale = new Vector2(1, 1);
         theRT.anchoredPosition = new Vector2(-185, -508);
-        image_pingBitwo = image_shuoMing;
-        image_shuoMing = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
-        image_shuoMing.transform.SetParent(canvas_main.transform);
-        theRT = image_shuoMing.GetComponent<RectTransform>();
+        image_pingBitwo = a_pingBiTopBtn;
+        a_pingBiTopBtn = UnityEngine.Object.Instantiate<Image>(img_pingBiTopBtn_half);
+        a_pingBiTopBtn.transform.SetParent(canvas_main.transform);
+        theRT = a_pingBiTopBtn.GetComponent<RectTransform>();
         theRT.localScale = new Vector2(1, 1);
         theRT.anchoredPosition = new Vector2(180, -508);
-        image_pingBithree = image_shuoMing;
-        Image a_shuoMing = UnityEngine.Object.Instantiate<Image>(img_JiaoChengThree);
-        a_shuoMing.transform.SetParent(canvas_main.transform);
-        RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
+        image_pingBithree = a_pingBiTopBtn;
+        Image a_jiaoCheng = UnityEngine.Object.Instantiate<Image>(img_JiaoChengThree);
+        a_jiaoCheng.transform.SetParent(canvas_main.transform);
+        RectTransform the_RT_jiaoCheng = a_jiaoCheng.GetComponent<RectTransform>();
         the_RT_jiaoCheng.localScale = new Vector2(1, 1);
         the_RT_jiaoCheng.anchoredPosition = new Vector2(0, -508);
     }
@@ -866,14 +866,14 @@ public class C_Client : MonoBehaviour
     //显示教程4
     private static void show_jiaoCheng_four()
     {
-        Image a_shuoMing = SimplePool.Spawn(img_JiaoChengFour.gameObject).GetComponent<Image>();
-        a_shuoMing.transform.SetParent(canvas_main.transform);
-        RectTransform the_RT_jiaoCheng = a_shuoMing.GetComponent<RectTransform>();
+        Image a_jiaoCheng = SimplePool.Spawn(img_JiaoChengFour.gameObject).GetComponent<Image>();
+        a_jiaoCheng.transform.SetParent(canvas_main.transform);
+        RectTransform the_RT_jiaoCheng = a_jiaoCheng.GetComponent<RectTransform>();
         the_RT_jiaoCheng.localScale = new Vector2(1, 1);
         the_RT_jiaoCheng.anchoredPosition = new Vector2(0, 0);
         //8秒消失
         Timer.Wait(8f,new TimerHandle(()=>{
-            SimplePool.Despawn(a_shuoMing.gameObject);
+            SimplePool.Despawn(a_jiaoCheng.gameObject);
             }));
     }
     
@@ -948,24 +948,24 @@ public class C_Client : MonoBehaviour
     //写摄取之爪获得物品
     public static void show_sheQuZhiZhuaGet(int[] how)
     {
-        Image Image_liXian_perfab_TCBX = UnityEngine.Object.Instantiate<Image>(Image_liXian_perfab);
-        Image_liXian_perfab_TCBX.GetComponent<Image>().color = color_XYC;
-        Image_liXian_perfab_TCBX.transform.SetParent(canvas_main.transform);
-        RectTransform the_RT = Image_liXian_perfab_TCBX.GetComponent<RectTransform>();
+        Image Image_liXian_perfab_SQZZ = UnityEngine.Object.Instantiate<Image>(Image_liXian_perfab);
+        Image_liXian_perfab_SQZZ.GetComponent<Image>().color = color_XYC;
+        Image_liXian_perfab_SQZZ.transform.SetParent(canvas_main.transform);
+        RectTransform the_RT = Image_liXian_perfab_SQZZ.GetComponent<RectTransform>();
         the_RT.localScale = new Vector2(1, 1);
         the_RT.anchoredPosition = new Vector2(0, 60);
-        Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().text = ("摄取之爪抓到了很多资源！");
-        Image_liXian_perfab_TCBX.transform.Find("Text_jak").GetComponent<Text>().text = (string.Empty);
-        Image_liXian_perfab_TCBX.transform.Find("Text_title").GetComponent<Text>().color = Color.white;
-        Image_liXian_perfab_TCBX.transform.Find("Text_jak").GetComponent<Text>().color = Color.white;
+        Image_liXian_perfab_SQZZ.transform.Find("Text_title").GetComponent<Text>().text = ("摄取之爪抓到了很多资源！");
+        Image_liXian_perfab_SQZZ.transform.Find("Text_jak").GetComponent<Text>().text = (string.Empty);
+        Image_liXian_perfab_SQZZ.transform.Find("Text_title").GetComponent<Text>().color = Color.white;
+        Image_liXian_perfab_SQZZ.transform.Find("Text_jak").GetComponent<Text>().color = Color.white;
         //获得物品值
         for (int i = 0; i < 6; i++)
         {
-            Image_liXian_perfab_TCBX.transform.Find("txt_getNum_" + i.ToString()).GetComponent<Text>().text = "<color=#ffff00>" + how[i].ToString() + "</color>";
+            Image_liXian_perfab_SQZZ.transform.Find("txt_getNum_" + i.ToString()).GetComponent<Text>().text = "<color=#ffff00>" + how[i].ToString() + "</color>";
         }
         //不是金钱
-        Image_liXian_perfab_TCBX.transform.Find("txt_getGoldNum").gameObject.SetActive(false);
-        Image_liXian_perfab_TCBX.transform.Find("img_gold").gameObject.SetActive(false);
+        Image_liXian_perfab_SQZZ.transform.Find("txt_getGoldNum").gameObject.SetActive(false);
+        Image_liXian_perfab_SQZZ.transform.Find("img_gold").gameObject.SetActive(false);
         //增加资源
         for (int i = 0; i < 6; i++)
         {
@@ -1069,9 +1069,9 @@ public class C_Client : MonoBehaviour
     //点击ReStartGame,同时读档归零
     public void click_ReStartGame()
     {
-        Image aaa = UnityEngine.Object.Instantiate<Image>(img_ReStartGame_perfab);
-        aaa.transform.SetParent(canvas_main.transform);
-        RectTransform the_RT = aaa.GetComponent<RectTransform>();
+        Image a_ReStartGame = UnityEngine.Object.Instantiate<Image>(img_ReStartGame_perfab);
+        a_ReStartGame.transform.SetParent(canvas_main.transform);
+        RectTransform the_RT = a_ReStartGame.GetComponent<RectTransform>();
         the_RT.localScale = new Vector2(1, 1);
         the_RT.anchoredPosition = new Vector2(0, 82);
     }

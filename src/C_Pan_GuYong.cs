@@ -248,31 +248,31 @@ public class C_pan_GuYong : MonoBehaviour
 
     static string returnTheZiYuanName(int x)
     {
-        string a = string.Empty;
+        string name = string.Empty;
         switch (x)
         {
             case (int)ZiYuanTypes.bread:
-                a = "面包";
+                name = "面包";
                 break;
             case (int)ZiYuanTypes.iron:
-                a = "钢铁";
+                name = "钢铁";
                 break;
             case (int)ZiYuanTypes.ice:
-                a = "冰霜";
+                name = "冰霜";
                 break;
             case (int)ZiYuanTypes.fire:
-                a = "烈焰";
+                name = "烈焰";
                 break;
             case (int)ZiYuanTypes.magic:
-                a = "魔能";
+                name = "魔能";
                 break;
             case (int)ZiYuanTypes.holy:
-                a = "神圣";
+                name = "神圣";
                 break;
             default:
                 break;
         }
-        return a;
+        return name;
     }
 
     static int getTheSoldierNum(GameObject xGB)

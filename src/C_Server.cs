@@ -47,9 +47,9 @@ public class C_Server : MonoBehaviour {
 		if (C_Date.which_ChongBai == 3 && C_Date.Soldiers [x].ziYuan == 3) {
 			// Adds 10% of the current ziYuan 3 pool as extra damage on top of the hit, truncated
 			// to a whole number.
-			long Et = (long)(((long)C_Date.ZiYuans [3]) * 0.1);
-			C_Client.change_Both (Et);
-			C_Client.show_SkillTxt (x, "烈焰！<color=#ff0000>" + Et.ToString ()+"</color>");
+			long extraDamage = (long)(((long)C_Date.ZiYuans [3]) * 0.1);
+			C_Client.change_Both (extraDamage);
+			C_Client.show_SkillTxt (x, "烈焰！<color=#ff0000>" + extraDamage.ToString ()+"</color>");
 		}
 
 		switch (C_Date.WhichBOSS) {

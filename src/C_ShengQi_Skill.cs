@@ -62,8 +62,8 @@ public class C_ShengQi_Skill : MonoBehaviour
         {
             // The cast truncates toward zero, so a low ATK can yield a boost of 0 while the
             // message still reports a percentage.
-            long all = (long)(C_Date.Soldiers[whox].ATK * (0.004 + 0.002 * LVx));
-            C_pan_Soldier.public_addATK(whox, all);
+            long addATK = (long)(C_Date.Soldiers[whox].ATK * (0.004 + 0.002 * LVx));
+            C_pan_Soldier.public_addATK(whox, addATK);
             C_Client.show_littleNews("红龙之心使 <color=#0000FF>" + C_Date.Soldiers[whox].Name + "</color> 的攻击力增加了" + ((0.004 + 0.002 * LVx) * 100d).ToString() + "%！");
         }
     }
@@ -90,32 +90,32 @@ public class C_ShengQi_Skill : MonoBehaviour
     /// </summary>
     static string returnTheZiYuanName(int x)
     {
-        string yn = string.Empty;
+        string name = string.Empty;
         switch (x)
         {
             case 0:
-                yn = "面包";
+                name = "面包";
                 break;
             case 1:
-                yn = "钢铁";
+                name = "钢铁";
                 break;
             case 2:
-                yn = "冰霜";
+                name = "冰霜";
                 break;
             case 3:
-                yn = "烈焰";
+                name = "烈焰";
                 break;
             case 4:
-                yn = "魔能";
+                name = "魔能";
                 break;
             case 5:
-                yn = "神圣";
+                name = "神圣";
                 break;
 
             default:
                 break;
         }
-        return yn;
+        return name;
     }
 
     //------------------------------------------

@@ -252,13 +252,14 @@ public class C_Win_New : MonoBehaviour {
 	private void showTheNewBOSS ()
 	{
 		
-		// k is the next boss; callers keep WhichBOSS below 13, so k stays within the 14 sprites.
-		int k = C_Date.WhichBOSS + 1;
-		img_theNewBOSS.overrideSprite = BOSSSprite.BOSSSprites [k];
+		// newBOSS is the next boss; callers keep WhichBOSS below 13, so newBOSS stays within the
+		// 14 sprites.
+		int newBOSS = C_Date.WhichBOSS + 1;
+		img_theNewBOSS.overrideSprite = BOSSSprite.BOSSSprites [newBOSS];
 
 		// Health grows with each boss and stays below long.MaxValue; the default case gives a
-		// value for k outside 0 to 13.
-		switch (k)
+		// value for newBOSS outside 0 to 13.
+		switch (newBOSS)
 		{
 			case 0:
 				C_Date.HP = 100000000L;

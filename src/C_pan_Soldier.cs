@@ -295,23 +295,23 @@ public class C_pan_Soldier : MonoBehaviour {
     private static int getTheSoldierNum(GameObject xGB) {
 
         string txt_name = xGB.transform.Find("txt_name").GetComponent<Text>().text;
-        int num = -1;
+        int soldierNum = -1;
         for (int i = 0; i < C_Date.Soldiers.Count; i++) {
             if (txt_name == C_Date.Soldiers[i].Name) {
-                num = i;
+                soldierNum = i;
                 break;
             }
         }
 
         // An unmatched name is logged and falls back to index 0, so a unit is still selected.
-        if (num == -1) {
+        if (soldierNum == -1) {
             Debug.LogError ("!!!");
-            num = 0;
+            soldierNum = 0;
         }
 
 
 
-        return num;
+        return soldierNum;
     }
 
     /// <summary>

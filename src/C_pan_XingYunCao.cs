@@ -136,13 +136,13 @@ public class C_pan_XingYunCao : MonoBehaviour//商店中，幸运草购买部分
     }
     private void change_Content()//改变content的sizeDelta
     {
-        int num = 0;
+        int removedHeight = 0;
         for (int i = 0; i < 7; i++)
             if (C_Date.XYC_haveGuYong[i] == 1)
-                num += 100;
+                removedHeight += 100;
         // Each owned special mercenary shortens the list by one 100-unit row. For example, 3 owned
         // gives a height of 1315 - 300 = 1015.
-        Content_showSoldier.GetComponent<RectTransform>().sizeDelta = new Vector2(620, 1315 - num);
+        Content_showSoldier.GetComponent<RectTransform>().sizeDelta = new Vector2(620, 1315 - removedHeight);
     }
     /*显示幸运草界面，与隐藏*/
     public void click_open_BuyXYC()//点击打开
@@ -297,12 +297,12 @@ public class C_pan_XingYunCao : MonoBehaviour//商店中，幸运草购买部分
     {
         // Only the first Soldiers.Count + 5 entries of guYongs can be drawn, capped at 29 entries
         // (indices 0 to 28). guYongs must hold at least that many entries.
-        int num = C_Date.Soldiers.Count + 5;
-        if (num > 29) { num = 29; }//暂时该对30个佣兵有特效
+        int candidateCount = C_Date.Soldiers.Count + 5;
+        if (candidateCount > 29) { candidateCount = 29; }//暂时该对30个佣兵有特效
 
         //把全部的数量更新为已雇佣的
             List<int> QuanZhongs = new List<int>();
-            for (int i = 0; i < num; i++) { QuanZhongs.Add(C_Date.guYongs[i].QuanZhong); }
+            for (int i = 0; i < candidateCount; i++) { QuanZhongs.Add(C_Date.guYongs[i].QuanZhong); }
             // The index is picked by weight (QuanZhong) among those candidates.
             int theOne = QuanZhongClass.theOne_QuanZhong(QuanZhongs);
 

@@ -82,7 +82,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 		txt_ziYuans_inGuYong[x].text=C_Date.ZiYuans[x].ToString();
 	}
 
-	//x 是哪个资源 ，how是改变多少
+	//whichZiYuan 是哪个资源 ，how是改变多少
 	public static void changeZiYuan(int whichZiYuan,long how){
 		if (how > 0) {
 			// Cap at 9000000000000000000, just under long.MaxValue. A sum that wraps negative on
@@ -190,21 +190,22 @@ public class C_pan_ZiYuan : MonoBehaviour {
 			timeTotimeAddZiYuan_five ();
 		});
 	}
-	void show_addZiYuan_flyPerfab(int wherex,long how){
+	void show_addZiYuan_flyPerfab(int whichZiYuan,long how){
 		Text a_txt = SimplePool.Spawn (txt_ziYuan_perfab.gameObject).GetComponent<Text> ();
 		a_txt.text = "+" + how.ToString ();
 		a_txt.transform.SetParent (pan_ziYuanMain.transform);
 		RectTransform rect = a_txt.GetComponent<RectTransform> ();
 		rect.localScale = new Vector2 (1, 1);
-		// Lays the six resources out as a 3x2 grid. Column x%3 is 200px apart starting at -180,
-		// and row x/3 is 153px apart starting at 90. For example, resource 4 lands at (20, -63).
-		rect.anchoredPosition = new Vector2 ((wherex % 3) * 200 - 180, 90 - (wherex / 3) * 153);
+		// Lays the six resources out as a 3x2 grid. Column whichZiYuan%3 is 200px apart starting at
+		// -180, and row whichZiYuan/3 is 153px apart starting at 90. For example, resource 4 lands
+		// at (20, -63).
+		rect.anchoredPosition = new Vector2 ((whichZiYuan % 3) * 200 - 180, 90 - (whichZiYuan / 3) * 153);
 		// Floats 70px up over 2 seconds, then goes back to the pool. The target must be
 		// recalculated from the same grid as the start position.
-		rect.DOLocalMove (new Vector3 ((wherex % 3) * 200 - 180, 90 - (wherex / 3) * 153 + 70, 0), 2).OnComplete (delegate() {
+		rect.DOLocalMove (new Vector3 ((whichZiYuan % 3) * 200 - 180, 90 - (whichZiYuan / 3) * 153 + 70, 0), 2).OnComplete (delegate() {
 			SimplePool.Despawn (a_txt.gameObject);
 		});
-		a_txt.transform.Find ("img_ziYuan").GetComponent<Image> ().overrideSprite = ZiYuanSprite.ZiYuanSprites [wherex];
+		a_txt.transform.Find ("img_ziYuan").GetComponent<Image> ().overrideSprite = ZiYuanSprite.ZiYuanSprites [whichZiYuan];
 		// Shifts the icon left by about 5.5px per character so it sits just before the "+amount"
 		// text.
 		a_txt.transform.Find ("img_ziYuan").GetComponent<RectTransform> ().anchoredPosition = new Vector2 (a_txt.text.Length * -5.5f - 25, 0);

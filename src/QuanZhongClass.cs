@@ -10,26 +10,26 @@ public class QuanZhongClass {
 			return -1;
 		}
 
-		int the = -1;
-		int listCount = 0;
+		int chosen = -1;
+		int totalWeight = 0;
 		for (int i = 0; i < theList.Count; i++) {
-			listCount+=theList[i];
+			totalWeight+=theList[i];
 		}
 
 		int ran = 0;
-		ran = Random.Range (1, listCount + 1);
+		ran = Random.Range (1, totalWeight + 1);
 
 		int your_Range = 0;
 		
 		for (int m = 0; m < theList.Count; m++) {
 			your_Range += theList [m];
 			if(ran<=your_Range){
-				the = m;
+				chosen = m;
 				break;
 			}
 		}
 
-		return the;
+		return chosen;
 		
 	}
 }

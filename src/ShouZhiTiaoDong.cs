@@ -9,9 +9,9 @@ public class ShouZhiTiaoDong : MonoBehaviour {
 	}
 
 	void goUp (float xx, float yy) {
-		RectTransform rectTransform1 = this.gameObject.GetComponent<RectTransform>();
+		RectTransform rectTransform = this.gameObject.GetComponent<RectTransform>();
 		
-		rectTransform1.DOLocalMove (new Vector3 (xx, yy+40f, 0), 1.2f, false);
+		rectTransform.DOLocalMove (new Vector3 (xx, yy+40f, 0), 1.2f, false);
 		Timer.Wait(1.2f,delegate()
 		           { 
 			goDown (xx, yy);
@@ -21,9 +21,9 @@ public class ShouZhiTiaoDong : MonoBehaviour {
 	
 	
 	void goDown (float xx, float yy) {
-		RectTransform rectTransform1 = this.gameObject.GetComponent<RectTransform>();
+		RectTransform rectTransform = this.gameObject.GetComponent<RectTransform>();
 		
-		rectTransform1.DOLocalMove (new Vector3 (xx, yy, 0), 1.2f, false);
+		rectTransform.DOLocalMove (new Vector3 (xx, yy, 0), 1.2f, false);
 		Timer.Wait(1.2f,delegate()
 		           { 
 			goUp (xx, yy);

@@ -361,8 +361,8 @@ public class Skill_ChuanShouJingYan_Class : BaseSkillClass
 				
 				if(allSoldiers.Count>0)
 				{
-					int count = Random.Range(0, allSoldiers.Count);
-					int randomSoldier = allSoldiers[count];
+					int pick = Random.Range(0, allSoldiers.Count);
+					int randomSoldier = allSoldiers[pick];
 					
 					C_pan_Soldier.public_addATK(randomSoldier,addATK);
 					C_Client.show_SkillTxt(randomSoldier,"被传授经验:攻击力+"+addATK.ToString());

@@ -16,9 +16,9 @@ public class Skill_LiangGenXiangJiao_Class : BaseSkillClass
         if (Random.Range(1, 101) <= 20)
         {
             // Damage scales with the shared skill multiplier; the attack gain below does not.
-            long addATK = (long)(who.AddATK_LV * 20 * C_Date.Skill_CanShu);
-            C_Client.change_Both(addATK);
-            C_Client.show_SkillTxt(where, "香蕉1:<color=#ff0000>" + addATK + "</color>");
+            long damage = (long)(who.AddATK_LV * 20 * C_Date.Skill_CanShu);
+            C_Client.change_Both(damage);
+            C_Client.show_SkillTxt(where, "香蕉1:<color=#ff0000>" + damage + "</color>");
         }
 
         if (Random.Range(1, 101) <= 15)

@@ -20,19 +20,19 @@ public class Skill_LieYanShu_Class : BaseSkillClass
             {
                 // Resource 3 is cast to long before multiplying so the product does not overflow
                 // int.
-                long lyCapped = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
-                C_Client.change_Both(lyCapped);
+                long damage = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
+                C_Client.change_Both(damage);
                 SkillEffect(who, where, false);
-                C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + lyCapped + "</color>");
+                C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + damage + "</color>");
             }
             else
             {
                 if (who.Skills[3].SkillName == "烈焰术")
                 {
-                    long lyCapped = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
-                    C_Client.change_Both(lyCapped);
+                    long damage = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
+                    C_Client.change_Both(damage);
                     SkillEffect(who, where, true);
-                    C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + lyCapped + "</color>");
+                    C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + damage + "</color>");
                 }
             }
         });

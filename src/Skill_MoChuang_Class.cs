@@ -89,30 +89,30 @@ public class Skill_MoChuang_Class : BaseSkillClass
     //资源种类判断
     private static string returnTheZiYuanName(int x)
     {
-        string ss = string.Empty;
+        string name = string.Empty;
 
         //获得资源种类
         switch (x)
         {
             case 0:
-                ss = "面包";
+                name = "面包";
                 break;
             case 1:
-                ss = "钢铁";
+                name = "钢铁";
                 break;
             case 2:
-                ss = "冰霜";
+                name = "冰霜";
                 break;
             case 3:
-                ss = "烈焰";
+                name = "烈焰";
                 break;
             case 4:
-                ss = "魔能";
+                name = "魔能";
                 break;
             case 5:
-                ss = "神圣";
+                name = "神圣";
                 break;
         }
-        return ss;
+        return name;
     }
 }

@@ -14,10 +14,10 @@ public class Skill_WeiLaiLinJin_Class : BaseSkillClass {
 				C_Server.oneAttack(i);
 				C_Client.show_SkillTxt(i,"未来临今:攻击一次");
 			}
-			for (int i2 = 0; i2 < 6; i2++) {
+			for (int i = 0; i < 6; i++) {
 				// Only buildings with a positive count among the first six produce.
-				if ((int)(C_Date.Buildings [i2]) > 0) {
-					C_pan_ZiYuan.toProduceZiYuan (i2, (int)(C_Date.Buildings [i2]));
+				if ((int)(C_Date.Buildings [i]) > 0) {
+					C_pan_ZiYuan.toProduceZiYuan (i, (int)(C_Date.Buildings [i]));
 				}
 			}
 		});

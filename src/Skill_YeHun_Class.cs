@@ -13,8 +13,8 @@ public class Skill_YeHun_Class : BaseSkillClass {
 		// 15..50.
 		int rate = (who.AddATK_LV * 100 / (who.AddATK_LV + who.costAttCD_LV + 50));
 		rate = rate > 50 ? 50 : rate;
-		int rate2 = rate > 15 ? rate : 15;
-		if (UnityEngine.Random.Range (1, 101) <= rate2) {
+		int chance = rate > 15 ? rate : 15;
+		if (UnityEngine.Random.Range (1, 101) <= chance) {
 			long addNum = (who.LV * 2000);
 			C_pan_Soldier.public_addATK (where, addNum);
 			C_Client.show_SkillTxt (where,"夜魂!攻击力+"+addNum.ToString());

@@ -20,10 +20,10 @@ public class Skill_ZhunXinYiJi_Class : BaseSkillClass
         if (UnityEngine.Random.Range(1, 101) <= 20)
         {
             // At AddATK_LV 1 this is 30 × Skill_CanShu, truncated to int.
-            int value = (int)((who.AddATK_LV * 10 + 20) * (float)C_Date.Skill_CanShu);
+            int damage = (int)((who.AddATK_LV * 10 + 20) * (float)C_Date.Skill_CanShu);
 
-            C_Client.change_Both(value);
-            C_Client.show_SkillTxt(where, "准心一击:<color=#ff0000>" + value.ToString() + "</color>");
+            C_Client.change_Both(damage);
+            C_Client.show_SkillTxt(where, "准心一击:<color=#ff0000>" + damage.ToString() + "</color>");
         }
     }
 }

@@ -16,13 +16,13 @@ class Timer : MonoBehaviour
 		mAdd = new List<TimerData>();
 		if (mWait.Count == 0) return;
 		
-		foreach (TimerData i in mWait)
+		foreach (TimerData data in mWait)
 		{
-			if (DateTime.Now.Ticks > i.time) // Ticks(100毫微秒)
+			if (DateTime.Now.Ticks > data.time) // Ticks(100毫微秒)
 			{
 				try
 				{
-					if (i.func != null) i.func();
+					if (data.func != null) data.func();
 				}
 				catch (Exception e)
 				{
@@ -31,7 +31,7 @@ class Timer : MonoBehaviour
 			}
 			else
 			{
-				mSave.Add(i);
+				mSave.Add(data);
 			}
 		}
 		mWait = mSave;
@@ -40,11 +40,11 @@ class Timer : MonoBehaviour
 	
 	public void Add(double time, TimerHandle func)
 	{
-		TimerData i;
-		i = new TimerData();
-		i.time = DateTime.Now.Ticks + (int)(time * 10000000);
-		i.func = func;
-		mAdd.Add(i);
+		TimerData data;
+		data = new TimerData();
+		data.time = DateTime.Now.Ticks + (int)(time * 10000000);
+		data.func = func;
+		mAdd.Add(data);
 	}
 	
 	// 全局管理
