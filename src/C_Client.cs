@@ -620,7 +620,6 @@ public class C_Client : MonoBehaviour
         //数字显示
         long rest = how;
         long[] nums = new long[19];
-        int howM = 0;
         //改变完成
         for (int i = 0; i < 19; i++)
         {
@@ -631,7 +630,7 @@ public class C_Client : MonoBehaviour
             rest -= nums[i] * (long)System.Math.Pow(10, 18 - i);
         }
         //假数字
-        howM = how.ToString().Length;
+        int howM = how.ToString().Length;
         // Every slot is set explicitly because the object comes from a pool and may still carry
         // the visibility from its last use.
         for (int i = 0; i < 19; i++)

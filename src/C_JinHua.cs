@@ -64,7 +64,7 @@ public class C_JinHua : MonoBehaviour {
 				C_Date.howJinHuaMingEr--;
 			} 
 
-			int which = 0;
+			int which;
 			// Mercenaries from index 23 up roll from skills 0-24, the rest only from 0-18. Index
 			// 23 never gets skill 18, and index 17 never gets skill 17.
 			if (theJinHua >= 23) {

@@ -139,8 +139,7 @@ public class C_Server : MonoBehaviour {
 				eventHappen();
 				// Random.Range with ints excludes the max, so the next event comes after 2100 to
 				// 2299 seconds.
-				int xg=UnityEngine.Random.Range(2100,2300);
-				C_Date.eventTime=xg;
+				C_Date.eventTime=UnityEngine.Random.Range(2100,2300);
 				C_SaveLoad.toSaveGame();
 			}
 
@@ -186,9 +185,7 @@ public class C_Server : MonoBehaviour {
 		for (int i = 0; i < C_Date.Soldiers.Count; i++) {
 			quanZhongList.Add (C_Date.Soldiers [i].QuanZhong);
 		}
-		int x = QuanZhongClass.theOne_QuanZhong (quanZhongList);
-
-		return x;
+		return QuanZhongClass.theOne_QuanZhong (quanZhongList);
 	}
 //    【修改某个佣兵攻击 倍数】
 //    C_Server.change_ATK(number/设定士兵所在的Soldiers里索引位置/, 设定倍数/howDouble/)

@@ -517,7 +517,7 @@ public class C_pan_XingYunCao : MonoBehaviour//商店中，幸运草购买部分
     /// </summary>
     private static void xyc_guYong(int x)
     {
-        string name = string.Empty;
+        string name;
         switch (x)
         {
             //0 冰之女儿

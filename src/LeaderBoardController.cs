@@ -35,12 +35,11 @@ public class LeaderBoardController : MonoBehaviour
 
     public void updateLeadBoard()
     {
-        string ID = currentType;   //排行榜
-        List<BmobGameObject> leaders = null;
+        List<BmobGameObject> leaders;
         // Old rows are returned to the pool first, so repeated refreshes never stack rows.
         clearLeadBoard(content);
         // A board with no loaded entries leaves the list empty.
-        if (C_Date.leaderBoardDic.TryGetValue(ID, out leaders))
+        if (C_Date.leaderBoardDic.TryGetValue(currentType, out leaders))
 		{
 			for (int i = 0; i < leaders.Count; i++)
 			{

@@ -16,8 +16,7 @@ public class QuanZhongClass {
 			totalWeight+=theList[i];
 		}
 
-		int ran = 0;
-		ran = Random.Range (1, totalWeight + 1);
+		int ran = Random.Range (1, totalWeight + 1);
 
 		int your_Range = 0;
 		

@@ -617,7 +617,7 @@ public class Skill_GuangYuAn_Class : BaseSkillClass
 		//触发概率，1~100取数。
 		if(Random.Range(1,101)<=7)
 		{
-			long damage=0;
+			long damage;
 			// Fires with 7% chance; either half uses 魔能 (4) or 神圣 (5) times 1000. The resource
 			// roll below is independent, so both can happen on one attack.
 			if(Random.Range(0,2)==0)//0，1取数。

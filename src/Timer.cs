@@ -40,8 +40,7 @@ class Timer : MonoBehaviour
 	
 	public void Add(double time, TimerHandle func)
 	{
-		TimerData data;
-		data = new TimerData();
+		TimerData data = new TimerData();
 		data.time = DateTime.Now.Ticks + (int)(time * 10000000);
 		data.func = func;
 		mAdd.Add(data);
@@ -56,8 +55,6 @@ class Timer : MonoBehaviour
 	
 	private static void Init()
 	{
-		GameObject s;
-		s = new GameObject("Timer");
-		mTimer = s.AddComponent<Timer>();
+		mTimer = new GameObject("Timer").AddComponent<Timer>();
 	}
 }
