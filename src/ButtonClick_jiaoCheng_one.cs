@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class ButtonClick_jiaoCheng_one : MonoBehaviour {
-	private static UnityEngine.Events.UnityAction fw;
-
-
 
 	void Start () {
 		Button btn = this.GetComponent<Button>();

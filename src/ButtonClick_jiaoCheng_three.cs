@@ -4,8 +4,6 @@ using LitJson;
 
 public class ButtonClick_jiaoCheng_three : MonoBehaviour {
 
-	static UnityEngine.Events.UnityAction fz;
-
 	// Use this for initialization
 	void Start () {
 

@@ -78,10 +78,6 @@ public class C_Client : MonoBehaviour
     private static long[] liXianGet_ziYuan = new long[6];
     //说明书
     private static bool isBookClick = false;
-    //计时器们
-    private static TimerHandle cx;
-    private static TimerHandle cy;
-    private static TimerHandle cz;
 
     void Start()
     {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Static routing table from game events to skill classes, matched by SkillName string. A name
@@ -7,14 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class C_SpellSkill : MonoBehaviour
 {
-    static Dictionary<string, int> dx;
-
-    static Dictionary<string, int> dy;
-
-    static Dictionary<string, int> dz;
-
-    static Dictionary<string, int> ea;
-
     // Use this for initialization
     void Start()
     {

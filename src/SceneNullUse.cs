@@ -10,6 +10,4 @@ public class SceneNullUse : MonoBehaviour {
             
 		});
 	}
-
-	static TimerHandle gc;
 }
