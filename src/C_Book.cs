@@ -288,31 +288,31 @@ public class C_Book : MonoBehaviour {
             case 0:
                 C_Date.ZiYuan_CanShu += 0.1f;
                 C_Date.ProduceCD[0] -= 1;
-                C_Date.ATK_CanShu[0] = C_Date.ATK_CanShu[0] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.bread] = C_Date.ATK_CanShu[(int)ZiYuanTypes.bread] + 0.03;
                 break;
             case 1:
                 Effect_ChongBai_GangTie();
                 C_Date.ProduceCD[1] -= 1;
-                C_Date.ATK_CanShu[1] = C_Date.ATK_CanShu[1] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.iron] = C_Date.ATK_CanShu[(int)ZiYuanTypes.iron] + 0.03;
                 break;
             case 2:
                 Effect_ChongBai_BingShuang();
                 C_Date.ProduceCD[2] -= 1;
-                C_Date.ATK_CanShu[2] = C_Date.ATK_CanShu[2] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.ice] = C_Date.ATK_CanShu[(int)ZiYuanTypes.ice] + 0.03;
                 break;
             case 3:
                 C_Date.ProduceCD[3] -= 1;
-                C_Date.ATK_CanShu[3] = C_Date.ATK_CanShu[3] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.fire] = C_Date.ATK_CanShu[(int)ZiYuanTypes.fire] + 0.03;
                 break;
             case 4:
                 C_Date.Skill_CanShu += 0.1f;
                 C_Date.ProduceCD[4] -= 1;
-                C_Date.ATK_CanShu[4] = C_Date.ATK_CanShu[4] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.magic] = C_Date.ATK_CanShu[(int)ZiYuanTypes.magic] + 0.03;
                 break;
             case 5:
                 Effect_ChongBai_ShenSheng();
                 C_Date.ProduceCD[5] -= 1;
-                C_Date.ATK_CanShu[5] = C_Date.ATK_CanShu[5] + 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.holy] = C_Date.ATK_CanShu[(int)ZiYuanTypes.holy] + 0.03;
                 break;
             case 6:
                 // Worship 6 adds 0.04 to all seven faction attack multipliers instead of 0.03 to
@@ -337,30 +337,30 @@ public class C_Book : MonoBehaviour {
             case 0:
                 C_Date.ZiYuan_CanShu -= 0.1f;
                 C_Date.ProduceCD[0] += 1;
-                C_Date.ATK_CanShu[0] = C_Date.ATK_CanShu[0] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.bread] = C_Date.ATK_CanShu[(int)ZiYuanTypes.bread] - 0.03;
                 break;
             // The timer cases add no multiplier here; their loops end once ChongBai_round
             // changes.
             case 1:
                 C_Date.ProduceCD[1] += 1;
-                C_Date.ATK_CanShu[1] = C_Date.ATK_CanShu[1] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.iron] = C_Date.ATK_CanShu[(int)ZiYuanTypes.iron] - 0.03;
                 break;
             case 2:
                 C_Date.ProduceCD[2] += 1;
-                C_Date.ATK_CanShu[2] = C_Date.ATK_CanShu[2] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.ice] = C_Date.ATK_CanShu[(int)ZiYuanTypes.ice] - 0.03;
                 break;
             case 3:
                 C_Date.ProduceCD[3] += 1;
-                C_Date.ATK_CanShu[3] = C_Date.ATK_CanShu[3] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.fire] = C_Date.ATK_CanShu[(int)ZiYuanTypes.fire] - 0.03;
                 break;
             case 4:
                 C_Date.Skill_CanShu -= 0.1f;
                 C_Date.ProduceCD[4] += 1;
-                C_Date.ATK_CanShu[4] = C_Date.ATK_CanShu[4] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.magic] = C_Date.ATK_CanShu[(int)ZiYuanTypes.magic] - 0.03;
                 break;
             case 5:
                 C_Date.ProduceCD[5] += 1;
-                C_Date.ATK_CanShu[5] = C_Date.ATK_CanShu[5] - 0.03;
+                C_Date.ATK_CanShu[(int)ZiYuanTypes.holy] = C_Date.ATK_CanShu[(int)ZiYuanTypes.holy] - 0.03;
                 break;
             case 6:
                 for (int i = 0; i < 7; i++)
@@ -388,7 +388,7 @@ public class C_Book : MonoBehaviour {
                 long ATK = 1;
                 for (int i = 0; i < C_Date.Soldiers.Count; i++)
                 {
-                    if (C_Date.Soldiers[i].ziYuan == 1)
+                    if (C_Date.Soldiers[i].ziYuan == (int)ZiYuanTypes.iron)
                     {
                         ATK += C_Date.Soldiers[i].ATK * 2;
                     }
@@ -435,7 +435,7 @@ public class C_Book : MonoBehaviour {
                 int ATK = 1;
                 for (int i = 0; i < C_Date.Soldiers.Count; i++)
                 {
-                    if (C_Date.Soldiers[i].ziYuan == 5)
+                    if (C_Date.Soldiers[i].ziYuan == (int)ZiYuanTypes.holy)
                     {
                         ATK += C_Date.Soldiers[i].LV;
                     }

@@ -229,7 +229,7 @@ public class C_Client : MonoBehaviour
                         x = ((long)(x * 0.6));
                         if (UnityEngine.Random.Range(0, 401) <= 1)
                         {
-                            C_pan_ZiYuan.changeZiYuan(3, 13);
+                            C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.fire, 13);
                         }
                         break;
                     case 12:
@@ -305,10 +305,10 @@ public class C_Client : MonoBehaviour
                             show_TianCiBaoXiang();
                             break;
                         case 5:
-                            C_pan_ZiYuan.changeZiYuan(0, 300000);
+                            C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.bread, 300000);
                             break;
                         case 6:
-                            C_pan_ZiYuan.changeZiYuan(4, 30000);
+                            C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.magic, 30000);
                             C_ShengQi.getAShengQi();
                             break;
                         case 7:

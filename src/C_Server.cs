@@ -44,10 +44,10 @@ public class C_Server : MonoBehaviour {
 		long xg = ((long)(C_Date.Soldiers[x].ATK*C_Date.ATK_CanShu[C_Date.Soldiers[x].ziYuan]));
 
 		//崇拜，佣兵 烈焰系 会火上浇油
-		if (C_Date.which_ChongBai == 3 && C_Date.Soldiers [x].ziYuan == 3) {
+		if (C_Date.which_ChongBai == 3 && C_Date.Soldiers [x].ziYuan == (int)ZiYuanTypes.fire) {
 			// Adds 10% of the current ziYuan 3 pool as extra damage on top of the hit, truncated
 			// to a whole number.
-			long extraDamage = (long)(((long)C_Date.ZiYuans [3]) * 0.1);
+			long extraDamage = (long)(((long)C_Date.ZiYuans [(int)ZiYuanTypes.fire]) * 0.1);
 			C_Client.change_Both (extraDamage);
 			C_Client.show_SkillTxt (x, "烈焰！<color=#ff0000>" + extraDamage.ToString ()+"</color>");
 		}
@@ -74,17 +74,17 @@ public class C_Server : MonoBehaviour {
 			}
 			break;
 		case 5:
-			if (C_Date.Soldiers [x].ziYuan == 1 && UnityEngine.Random.Range (0, 100) < 5) {
-				C_pan_ZiYuan.changeZiYuan (1, 20);
+			if (C_Date.Soldiers [x].ziYuan == (int)ZiYuanTypes.iron && UnityEngine.Random.Range (0, 100) < 5) {
+				C_pan_ZiYuan.changeZiYuan ((int)ZiYuanTypes.iron, 20);
 			}
 			break;
 		case 6:
-			if (C_Date.Soldiers [x].ziYuan != 4) {
+			if (C_Date.Soldiers [x].ziYuan != (int)ZiYuanTypes.magic) {
 				xg = (long)(xg * 0.9);
 			}
 			break;
 		case 11:
-			if (C_Date.Soldiers [x].ziYuan == 3) {
+			if (C_Date.Soldiers [x].ziYuan == (int)ZiYuanTypes.fire) {
 				xg = (long)(xg * 0.5);
 			}
 			break;

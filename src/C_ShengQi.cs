@@ -182,16 +182,16 @@ public class C_ShengQi : MonoBehaviour {
 	public static void effect_ShengQi(int whichBianHao){
 		switch (whichBianHao) {
 		case 0:
-			C_Date.ATK_CanShu [5] += 0.1;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.holy] += 0.1;
 			break;
 		case 1:
-			C_Date.ATK_CanShu [4] += 0.1;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.magic] += 0.1;
 			break;
 		case 2:
-			C_Date.ATK_CanShu [3] += 0.1;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.fire] += 0.1;
 			break;
 		case 3:
-			C_Date.ATK_CanShu [2] += 0.1;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.ice] += 0.1;
 			break;
 
 
@@ -213,16 +213,16 @@ public class C_ShengQi : MonoBehaviour {
 
 		//--------------------------法宝
 		case 10:
-			C_Date.ATK_CanShu [5] += 0.07;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.holy] += 0.07;
 			break;
 		case 11:
-			C_Date.ATK_CanShu [4] += 0.07;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.magic] += 0.07;
 			break;
 		case 12:
-			C_Date.ATK_CanShu [3] += 0.07;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.fire] += 0.07;
 			break;
 		case 13:
-			C_Date.ATK_CanShu [2] += 0.07;
+			C_Date.ATK_CanShu [(int)ZiYuanTypes.ice] += 0.07;
 			break;
 		case 14:
 			for (int i = 0; i < 7; i++) {
@@ -250,16 +250,16 @@ public class C_ShengQi : MonoBehaviour {
 		if (C_Date.ShengQis [x].LV < 999998) {
 			switch (C_Date.ShengQis [x].Name) {
 			case "光之圣剑":
-				C_Date.ATK_CanShu [5] += 0.04;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.holy] += 0.04;
 				break;
 			case "魔之圣剑":
-				C_Date.ATK_CanShu [4] += 0.04;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.magic] += 0.04;
 				break;
 			case "火焰圣剑":
-				C_Date.ATK_CanShu [3] += 0.04;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.fire] += 0.04;
 				break;
 			case "冰霜圣剑":
-				C_Date.ATK_CanShu [2] += 0.04;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.ice] += 0.04;
 				break;
 			case "丰收之叶":
 				C_Date.ZiYuan_CanShu += 0.02f;
@@ -277,16 +277,16 @@ public class C_ShengQi : MonoBehaviour {
 			case "钢炼拳套":
 				break;
 			case "光之匕首":
-				C_Date.ATK_CanShu [5] += 0.03;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.holy] += 0.03;
 				break;
 			case "魔之匕首":
-				C_Date.ATK_CanShu [4] += 0.03;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.magic] += 0.03;
 				break;
 			case "焰之匕首":
-				C_Date.ATK_CanShu [3] += 0.03;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.fire] += 0.03;
 				break;
 			case "冰之匕首":
-				C_Date.ATK_CanShu [2] += 0.03;
+				C_Date.ATK_CanShu [(int)ZiYuanTypes.ice] += 0.03;
 				break;
 			case "力量巨剑":
 				for (int i = 0; i < 7; i++) {

@@ -93,22 +93,22 @@ public class C_ShengQi_Skill : MonoBehaviour
         string name = string.Empty;
         switch (x)
         {
-            case 0:
+            case (int)ZiYuanTypes.bread:
                 name = "面包";
                 break;
-            case 1:
+            case (int)ZiYuanTypes.iron:
                 name = "钢铁";
                 break;
-            case 2:
+            case (int)ZiYuanTypes.ice:
                 name = "冰霜";
                 break;
-            case 3:
+            case (int)ZiYuanTypes.fire:
                 name = "烈焰";
                 break;
-            case 4:
+            case (int)ZiYuanTypes.magic:
                 name = "魔能";
                 break;
-            case 5:
+            case (int)ZiYuanTypes.holy:
                 name = "神圣";
                 break;
 
@@ -123,14 +123,14 @@ public class C_ShengQi_Skill : MonoBehaviour
     static void ShengQiSkill_GangLianQuanTao(int whox, int LVx)
     {
         // Only fires for soldiers whose ziYuan is 1, with a 10% chance (0..9 out of 0..99).
-        if (C_Date.Soldiers[whox].ziYuan == 1 && Random.Range(0, 100) <= 9)
+        if (C_Date.Soldiers[whox].ziYuan == (int)ZiYuanTypes.iron && Random.Range(0, 100) <= 9)
         {
             // Starting at 1 keeps the result above zero even when every matching ATK is 0.
             // Example: ATKs 100 and 200 at LV 2 give (1 + 300) * 0.7 = 210.
             long all = 1;
             for (int i = 0; i < C_Date.Soldiers.Count; i++)
             {
-                if (C_Date.Soldiers[i].ziYuan == 1)
+                if (C_Date.Soldiers[i].ziYuan == (int)ZiYuanTypes.iron)
                 {
                     all += C_Date.Soldiers[i].ATK;
                 }

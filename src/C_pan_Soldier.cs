@@ -587,22 +587,22 @@ public class C_pan_Soldier : MonoBehaviour {
     private static string returnTheZiYuanName(int x) {
         string txt = string.Empty;
         switch (x) {
-            case 0:
+            case (int)ZiYuanTypes.bread:
                 txt = "面包";
                 break;
-            case 1:
+            case (int)ZiYuanTypes.iron:
                 txt = "钢铁";
                 break;
-            case 2:
+            case (int)ZiYuanTypes.ice:
                 txt = "冰霜";
                 break;
-            case 3:
+            case (int)ZiYuanTypes.fire:
                 txt = "烈焰";
                 break;
-            case 4:
+            case (int)ZiYuanTypes.magic:
                 txt = "魔能";
                 break;
-            case 5:
+            case (int)ZiYuanTypes.holy:
                 txt = "神圣";
                 break;
             default:

@@ -131,7 +131,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 				// Buildings[0]/50 is integer division, so the bonus rises in steps of 10% per 50
 				// buildings. For example, 120 buildings gives 120*(1+2*0.1)=144.
 				int how = (int)(C_Date.Buildings[0] * (1+C_Date.Buildings[0]/50*0.1));
-				ProduceZiYuan (0, how);
+				ProduceZiYuan ((int)ZiYuanTypes.bread, how);
 			}
 			// Re-arms its own timer, so production repeats every ProduceCD[0] seconds. Calling
 			// goShow twice would start a second, parallel chain.
@@ -143,7 +143,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 		Timer.Wait (C_Date.ProduceCD [1], delegate() {
 			if (C_Date.Buildings [1] > 0) {
 				int how = (int)(C_Date.Buildings[1] * (1+C_Date.Buildings[1]/50*0.1));
-				ProduceZiYuan (1, how);
+				ProduceZiYuan ((int)ZiYuanTypes.iron, how);
 			}
 			timeTotimeAddZiYuan_one ();
 		});
@@ -155,7 +155,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 				// Resources 2 and 3 use a 1% step per 50 buildings instead of 10%. For example,
 				// 120 buildings gives (int)(120*1.02)=122.
 				int how = (int)(C_Date.Buildings[2] * (1+C_Date.Buildings[2]/50*0.01));
-				ProduceZiYuan (2, how);
+				ProduceZiYuan ((int)ZiYuanTypes.ice, how);
 			}
 			timeTotimeAddZiYuan_two ();
 		});
@@ -165,7 +165,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 		Timer.Wait (C_Date.ProduceCD [3], delegate() {
 			if (C_Date.Buildings [3] > 0) {
 				int how = (int)(C_Date.Buildings[3] * (1+C_Date.Buildings[3]/50*0.01));
-				ProduceZiYuan (3, how);
+				ProduceZiYuan ((int)ZiYuanTypes.fire, how);
 			}
 			timeTotimeAddZiYuan_three ();
 		});
@@ -175,7 +175,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 		Timer.Wait (C_Date.ProduceCD [4], delegate() {
 			if (C_Date.Buildings [4] > 0) {
 				int how = (int)(C_Date.Buildings[4] * (1+C_Date.Buildings[4]/50*0.1));
-				ProduceZiYuan (4, how);
+				ProduceZiYuan ((int)ZiYuanTypes.magic, how);
 			}
 			timeTotimeAddZiYuan_four ();
 		});
@@ -185,7 +185,7 @@ public class C_pan_ZiYuan : MonoBehaviour {
 		Timer.Wait (C_Date.ProduceCD [5], delegate() {
 			if (C_Date.Buildings [5] > 0) {
 				int how = (int)(C_Date.Buildings[5] * (1+C_Date.Buildings[5]/50*0.1));
-				ProduceZiYuan (5, how);
+				ProduceZiYuan ((int)ZiYuanTypes.holy, how);
 			}
 			timeTotimeAddZiYuan_five ();
 		});
@@ -292,22 +292,22 @@ public class C_pan_ZiYuan : MonoBehaviour {
 	private string returnTheZiYuanName(int x){
 		string theValue = string.Empty;
 		switch (x) {
-		case 0:
+		case (int)ZiYuanTypes.bread:
 			theValue="面包";
 			break;
-		case 1:
+		case (int)ZiYuanTypes.iron:
 			theValue="钢铁";
 			break;
-		case 2:
+		case (int)ZiYuanTypes.ice:
 			theValue="冰霜";
 			break;
-		case 3:
+		case (int)ZiYuanTypes.fire:
 			theValue="烈焰";
 			break;
-		case 4:
+		case (int)ZiYuanTypes.magic:
 			theValue="魔能";
 			break;
-		case 5:
+		case (int)ZiYuanTypes.holy:
 			theValue="神圣";
 			break;
 		default:

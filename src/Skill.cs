@@ -46,13 +46,13 @@ public class Skill_BaoFu_Class : BaseSkillClass
 	public static void SkillEffect(BaseSoldierClass who, int where){
 		// Adds the smaller of bread (ZiYuans[0]) and LV*10 without spending the bread. LV 5 with
 		// 30 bread gives +30; with 80 bread, +50.
-		if(C_Date.ZiYuans[0]<who.LV*10)
-			C_pan_Soldier.public_addATK(where,C_Date.ZiYuans[0]);
+		if(C_Date.ZiYuans[(int)ZiYuanTypes.bread]<who.LV*10)
+			C_pan_Soldier.public_addATK(where,C_Date.ZiYuans[(int)ZiYuanTypes.bread]);
 		else
 			C_pan_Soldier.public_addATK(where,who.LV*10);
 		// Same test repeated so the floating text shows the amount actually added.
-		if(C_Date.ZiYuans[0]<who.LV*10)
-			C_Client.show_SkillTxt(where,"饱腹:攻击力+"+C_Date.ZiYuans[0].ToString());
+		if(C_Date.ZiYuans[(int)ZiYuanTypes.bread]<who.LV*10)
+			C_Client.show_SkillTxt(where,"饱腹:攻击力+"+C_Date.ZiYuans[(int)ZiYuanTypes.bread].ToString());
 		else
 			C_Client.show_SkillTxt(where,"饱腹:攻击力+"+(who.LV*10).ToString());
 	}
@@ -168,7 +168,7 @@ public class Skill_BingHunFuLi_Class : BaseSkillClass
 	public static void SkillEffect_commonSkill(int whichZiYuan,long how){
 		// Only resource 2 (冰霜) counts. The first soldier named 小人冰魂使 gains how*2: 15 frost gives
 		// +30.
-		if(whichZiYuan==2)
+		if(whichZiYuan==(int)ZiYuanTypes.ice)
 		{
 			for(int i=0;i<C_Date.Soldiers.Count;i++)
 			{
@@ -194,7 +194,7 @@ public class Skill_BingNv_Class : BaseSkillClass
 	}
 	public static void SkillEffect(BaseSoldierClass who, int where){
 		//技能效果
-		C_pan_ZiYuan.changeZiYuan(2,1);
+		C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.ice,1);
 		C_Client.show_SkillTxt(where,"冰女:+1冰霜");
 	}
 }
@@ -452,7 +452,7 @@ public class Skill_DaMoBao_Class : BaseSkillClass
 				if(!ifNewSkill)
 				{
 					//技能效果
-					long damage = (long)( ((long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000) * C_Date.Skill_CanShu);
+					long damage = (long)( ((long)C_Date.ZiYuans[(int)ZiYuanTypes.ice]*2000+(long)C_Date.ZiYuans[(int)ZiYuanTypes.fire]*2000+(long)C_Date.ZiYuans[(int)ZiYuanTypes.magic]*3000) * C_Date.Skill_CanShu);
 
 					C_Client.change_Both(damage);
 					C_Client.show_SkillTxt(where,"大魔爆:<color=#ff0000>"+damage.ToString()+"</color>");
@@ -465,7 +465,7 @@ public class Skill_DaMoBao_Class : BaseSkillClass
 					if(who.Skills[3].SkillName=="大魔爆")
 					{
 						//技能效果
-						long damage = (long)( ((long)C_Date.ZiYuans[2]*2000+(long)C_Date.ZiYuans[3]*2000+(long)C_Date.ZiYuans[4]*3000) * C_Date.Skill_CanShu);
+						long damage = (long)( ((long)C_Date.ZiYuans[(int)ZiYuanTypes.ice]*2000+(long)C_Date.ZiYuans[(int)ZiYuanTypes.fire]*2000+(long)C_Date.ZiYuans[(int)ZiYuanTypes.magic]*3000) * C_Date.Skill_CanShu);
 						
 						C_Client.change_Both(damage);
 						C_Client.show_SkillTxt(where,"大魔爆:<color=#ff0000>"+damage.ToString()+"</color>");
@@ -580,12 +580,12 @@ public class Skill_FengShou_Class : BaseSkillClass
 		
 		switch(x)
 		{
-			case 0: name = "面包"; break;
-			case 1: name = "钢铁"; break;
-			case 2: name = "冰霜"; break;
-			case 3: name = "烈焰"; break;
-			case 4: name = "魔能"; break;
-			case 5: name = "神圣"; break;
+			case (int)ZiYuanTypes.bread: name = "面包"; break;
+			case (int)ZiYuanTypes.iron: name = "钢铁"; break;
+			case (int)ZiYuanTypes.ice: name = "冰霜"; break;
+			case (int)ZiYuanTypes.fire: name = "烈焰"; break;
+			case (int)ZiYuanTypes.magic: name = "魔能"; break;
+			case (int)ZiYuanTypes.holy: name = "神圣"; break;
 		}
 		return name;
 	}
@@ -621,9 +621,9 @@ public class Skill_GuangYuAn_Class : BaseSkillClass
 			// Fires with 7% chance; either half uses 魔能 (4) or 神圣 (5) times 1000. The resource
 			// roll below is independent, so both can happen on one attack.
 			if(Random.Range(0,2)==0)//0，1取数。
-				damage = (long)C_Date.ZiYuans[4] * 1000;
+				damage = (long)C_Date.ZiYuans[(int)ZiYuanTypes.magic] * 1000;
 			else
-				damage = (long)C_Date.ZiYuans[5] * 1000;
+				damage = (long)C_Date.ZiYuans[(int)ZiYuanTypes.holy] * 1000;
 			
 			C_Client.change_Both(damage);
 			C_Client.show_SkillTxt(where,"光与暗:<color=#ff0000>"+damage.ToString()+"</color>");
@@ -636,12 +636,12 @@ public class Skill_GuangYuAn_Class : BaseSkillClass
 			int addZiYuan = who.LV * 100;
 			if(Random.Range(0,2)==0)//0，1取数。
 			{
-				C_pan_ZiYuan.changeZiYuan(4,addZiYuan);
+				C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.magic,addZiYuan);
 				C_Client.show_SkillTxt(where,"光与暗:魔能+"+addZiYuan.ToString());
 			}
 			else
 			{
-				C_pan_ZiYuan.changeZiYuan(5,addZiYuan);
+				C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.holy,addZiYuan);
 				C_Client.show_SkillTxt(where,"光与暗:神圣+"+addZiYuan.ToString());
 			}
 		}
@@ -693,7 +693,7 @@ public class Skill_HuoYanBengFa_Class : BaseSkillClass
 			// Resource 3 is 烈焰; AddATK_LV 20 gives 40.
 			int addZiYuan = who.AddATK_LV * 2;
 			
-			C_pan_ZiYuan.changeZiYuan(3,addZiYuan);
+			C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.fire,addZiYuan);
 			C_Client.show_SkillTxt(where,"火焰迸发:烈焰+"+addZiYuan.ToString());
 		}
 	}

@@ -20,7 +20,7 @@ public class Skill_LieYanShu_Class : BaseSkillClass
             {
                 // Resource 3 is cast to long before multiplying so the product does not overflow
                 // int.
-                long damage = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
+                long damage = (long)((long)C_Date.ZiYuans[(int)ZiYuanTypes.fire] * 3 * C_Date.Skill_CanShu);
                 C_Client.change_Both(damage);
                 SkillEffect(who, where, false);
                 C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + damage + "</color>");
@@ -29,7 +29,7 @@ public class Skill_LieYanShu_Class : BaseSkillClass
             {
                 if (who.Skills[3].SkillName == "烈焰术")
                 {
-                    long damage = (long)((long)C_Date.ZiYuans[3] * 3 * C_Date.Skill_CanShu);
+                    long damage = (long)((long)C_Date.ZiYuans[(int)ZiYuanTypes.fire] * 3 * C_Date.Skill_CanShu);
                     C_Client.change_Both(damage);
                     SkillEffect(who, where, true);
                     C_Client.show_SkillTxt(where, "烈焰术:<color=#ff0000>" + damage + "</color>");

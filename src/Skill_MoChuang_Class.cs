@@ -25,19 +25,19 @@ public class Skill_MoChuang_Class : BaseSkillClass
                 //获得资源种类
                 switch (whichZiYuan)
                 {
-                    case 0:
-                    case 1:
+                    case (int)ZiYuanTypes.bread:
+                    case (int)ZiYuanTypes.iron:
                         // Every 3 speed levels add one unit, e.g. speed level 7 gives (2+2)*120 =
                         // 480.
                         howMuch = (2 + who.costAttCD_LV / 3) * 120;
                         break;
-                    case 2:
-                    case 3:
+                    case (int)ZiYuanTypes.ice:
+                    case (int)ZiYuanTypes.fire:
                         // Same base as above with a factor of 90, e.g. speed level 7 gives 360.
                         howMuch = (2 + who.costAttCD_LV / 3) * 90;
                         break;
-                    case 4:
-                    case 5:
+                    case (int)ZiYuanTypes.magic:
+                    case (int)ZiYuanTypes.holy:
                         // Same base with a factor of 60, e.g. speed level 7 gives 240.
                         howMuch = (2 + who.costAttCD_LV / 3) * 60;
                         break;
@@ -61,16 +61,16 @@ public class Skill_MoChuang_Class : BaseSkillClass
                     //获得资源种类
                     switch (whichZiYuan)
                     {
-                        case 0:
-                        case 1:
+                        case (int)ZiYuanTypes.bread:
+                        case (int)ZiYuanTypes.iron:
                             howMuch = (2 + who.costAttCD_LV / 3) * 120;
                             break;
-                        case 2:
-                        case 3:
+                        case (int)ZiYuanTypes.ice:
+                        case (int)ZiYuanTypes.fire:
                             howMuch = (2 + who.costAttCD_LV / 3) * 90;
                             break;
-                        case 4:
-                        case 5:
+                        case (int)ZiYuanTypes.magic:
+                        case (int)ZiYuanTypes.holy:
                             howMuch = (2 + who.costAttCD_LV / 3) * 60;
                             break;
                         default:
@@ -94,22 +94,22 @@ public class Skill_MoChuang_Class : BaseSkillClass
         //获得资源种类
         switch (x)
         {
-            case 0:
+            case (int)ZiYuanTypes.bread:
                 name = "面包";
                 break;
-            case 1:
+            case (int)ZiYuanTypes.iron:
                 name = "钢铁";
                 break;
-            case 2:
+            case (int)ZiYuanTypes.ice:
                 name = "冰霜";
                 break;
-            case 3:
+            case (int)ZiYuanTypes.fire:
                 name = "烈焰";
                 break;
-            case 4:
+            case (int)ZiYuanTypes.magic:
                 name = "魔能";
                 break;
-            case 5:
+            case (int)ZiYuanTypes.holy:
                 name = "神圣";
                 break;
         }

@@ -15,7 +15,7 @@ public class Skill_PengRen_Class : BaseSkillClass
         {
             // Integer division: level 10 gives 1+3 = 4 bread.
             int addA = 1 + who.LV / 3;
-            C_pan_ZiYuan.changeZiYuan(0, addA);
+            C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.bread, addA);
             SkillEffect(who, where);
             C_Client.show_SkillTxt(where, "烹饪:面包+" + addA);
         });        

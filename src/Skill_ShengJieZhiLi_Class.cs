@@ -14,7 +14,7 @@ public class Skill_ShengJieZhiLi_Class : BaseSkillClass
     {
         // Resource 5 is cast to long before multiplying; unlike the timed damage skills, the
         // shared multiplier is not applied here.
-        long damage = (long)C_Date.ZiYuans[5] * 100;
+        long damage = (long)C_Date.ZiYuans[(int)ZiYuanTypes.holy] * 100;
         C_Client.change_Both(damage);
         C_Client.show_SkillTxt(where, "圣洁之力:<color=#ff0000>" + damage + "</color>");
     }

@@ -13,8 +13,8 @@ public class Skill_ShiLiang_Class : BaseSkillClass
     public static void SkillEffect(BaseSoldierClass who, int where)
     {
         // Takes at most what is held, so bread never drops below zero.
-        long useNum = ((long)C_Date.ZiYuans[0] < who.LV * 10 ? C_Date.ZiYuans[0] : who.LV * 10);
-        C_pan_ZiYuan.changeZiYuan(0, -1 * useNum);
+        long useNum = ((long)C_Date.ZiYuans[(int)ZiYuanTypes.bread] < who.LV * 10 ? C_Date.ZiYuans[(int)ZiYuanTypes.bread] : who.LV * 10);
+        C_pan_ZiYuan.changeZiYuan((int)ZiYuanTypes.bread, -1 * useNum);
 
         C_Client.show_SkillTxt(where, "食粮:面包-" + useNum);
     }

@@ -13,8 +13,8 @@ public class Skill_ShiYan_Class : BaseSkillClass {
 		if (UnityEngine.Random.Range (1, 101) <= 2) {
 			// Takes the smaller of flame stock and AddATK_LV*20, e.g. level 5 wants 100, stock 50
 			// gives 50 and ATK +350.
-			long useNum = C_Date.ZiYuans [3] < (who.AddATK_LV * 20) ? C_Date.ZiYuans [3] : (who.AddATK_LV * 20);
-			C_pan_ZiYuan.changeZiYuan (3, -1 * useNum);
+			long useNum = C_Date.ZiYuans [(int)ZiYuanTypes.fire] < (who.AddATK_LV * 20) ? C_Date.ZiYuans [(int)ZiYuanTypes.fire] : (who.AddATK_LV * 20);
+			C_pan_ZiYuan.changeZiYuan ((int)ZiYuanTypes.fire, -1 * useNum);
 			C_pan_Soldier.public_addATK (where, useNum*7);
 			C_Client.show_SkillTxt (where,"噬炎:吞噬了"+useNum.ToString ()+"点烈焰!");
 		}

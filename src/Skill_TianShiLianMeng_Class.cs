@@ -17,7 +17,7 @@ public class Skill_TianShiLianMeng_Class : BaseSkillClass {
 	}
 	public static void SkillEffect_LVUp(BaseSoldierClass who,int where){
 		for (int i = 0; i < C_Date.Soldiers.Count; i++) {
-			if (C_Date.Soldiers [i].ziYuan == 5) {
+			if (C_Date.Soldiers [i].ziYuan == (int)ZiYuanTypes.holy) {
 				// 1% of each holy soldier's ATK, truncated, so ATK under 100 gains nothing.
 				long addNum = (long)(C_Date.Soldiers [i].ATK * 0.01);
 				C_pan_Soldier.public_addATK (i, addNum);
@@ -27,8 +27,8 @@ public class Skill_TianShiLianMeng_Class : BaseSkillClass {
 	}
 	public static void SkillEffect_commonSkill(BaseSoldierClass who,int where){
 		// Only ziYuan 5 soldiers roll; Range(1,101) yields 1 to 100, so this is 20%.
-		if (who.ziYuan == 5 && UnityEngine.Random.Range (1, 101) <= 20) {
-			long addNum = C_Date.ZiYuans [5] * 5;
+		if (who.ziYuan == (int)ZiYuanTypes.holy && UnityEngine.Random.Range (1, 101) <= 20) {
+			long addNum = C_Date.ZiYuans [(int)ZiYuanTypes.holy] * 5;
 			C_Client.change_Both (addNum);
 			C_Client.show_SkillTxt (where,"天使联盟:<color=#ff0000>"+addNum.ToString ()+"</color>");
 		}

@@ -8,7 +8,7 @@ public class Skill_YanJian_Class : BaseSkillClass {
 	}
 	public static void SkillEffect(BaseSoldierClass who,int where){
 		// No roll: half the flame stock, truncated, e.g. 301 flame deals 150.
-		long addNum = (long)(C_Date.ZiYuans [3] *0.5);
+		long addNum = (long)(C_Date.ZiYuans [(int)ZiYuanTypes.fire] *0.5);
 		C_Client.change_Both (addNum);
 		C_Client.show_SkillTxt (where, "炎剑:<color=#ff0000>"+addNum.ToString()+"</color>");
 	}

@@ -9,7 +9,7 @@ public class Skill_YongJin_Class : BaseSkillClass {
 	public static void SkillEffect(BaseSoldierClass who,int where){
 		// Every attack, no roll, spends LV*20 of resource 0, e.g. level 7 spends 140.
 		int useNum = who.LV * 20;
-		C_pan_ZiYuan.changeZiYuan (0, -1*useNum);
+		C_pan_ZiYuan.changeZiYuan ((int)ZiYuanTypes.bread, -1*useNum);
 		C_Client.show_SkillTxt (where,"佣金:面包-"+useNum.ToString());
 	}
 }

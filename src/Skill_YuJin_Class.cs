@@ -11,7 +11,7 @@ public class Skill_YuJin_Class : BaseSkillClass {
 	public static void SkillEffect(BaseSoldierClass who,int where){
 		if (UnityEngine.Random.Range(1,101) <= 30) {
 			// 30% roll; flame*0.3*Skill_CanShu, truncated, e.g. 1000 flame at factor 1 deals 300.
-			long addNum = (long)(C_Date.ZiYuans [3] *0.3 * C_Date.Skill_CanShu);
+			long addNum = (long)(C_Date.ZiYuans [(int)ZiYuanTypes.fire] *0.3 * C_Date.Skill_CanShu);
 			C_Client.change_Both (addNum);
 			C_Client.show_SkillTxt (where, "余烬:<color=#ff0000>"+addNum.ToString()+"</color>");
 		}
