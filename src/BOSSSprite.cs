@@ -17,7 +17,7 @@ public class BOSSSprite : MonoBehaviour {
 	
 	void Start () {
 		// The static table is empty until this Start has run.
-		for (int i = 0; i < 14; i++)
+		for (int i = 0; i < BOSSSprites.Length; i++)
 		{
 			BOSSSprites [i] = BOSSSprites_public [i];
 		}

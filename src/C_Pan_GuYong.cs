@@ -27,7 +27,7 @@ public class C_pan_GuYong : MonoBehaviour
     public Image img_guYongWaiKuang_public;
     static Image img_guYongWaiKuang;
     public Image img_BtnGuYong_hongDian;
-    static Color color_beGuYong = new Color(255f / 255f, 255f / 255f, 255f / 255f, 255f / 255f);
+    static Color color_beGuYong = Color.white;
 
     static int theSelect;
     static int theWhere;

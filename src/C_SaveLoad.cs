@@ -517,7 +517,7 @@ public class C_SaveLoad : MonoBehaviour
 			TimeSpan timeSpan = nowDate - saveDate;
 			// Ticks are divided by 10^7 to get seconds. Five seconds are then taken off, and the
 			// total is capped at one day (86,400 s).
-			long seconds = timeSpan.Ticks / 10000000L;
+			long seconds = timeSpan.Ticks / TimeSpan.TicksPerSecond;
 			seconds -= 5L;
 			if (seconds > 86400L)
 			{

@@ -13,7 +13,7 @@ public class NumSprite : MonoBehaviour {
 	// Use this for initialization
 	
 	void Start () {
-		for (int i = 0; i < 10; i++)
+		for (int i = 0; i < NumSprites.Length; i++)
 		{
 			NumSprites [i] = NumSprites_public [i];
 		}

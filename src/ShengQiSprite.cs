@@ -17,7 +17,7 @@ public class ShengQiSprite : MonoBehaviour {
 	
 	void Start () {
 		// The static array stays empty until Start runs, so name lookups made earlier return null.
-		for (int i = 0; i < 17; i++)
+		for (int i = 0; i < ShengQiSprites.Length; i++)
 		{
 			ShengQiSprites [i] = ShengQiSprites_public [i];
 		}

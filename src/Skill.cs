@@ -270,7 +270,7 @@ public class Skill_ChengZhangOne_Class : BaseSkillClass
 	public static void SkillEffect(BaseSoldierClass who, int where){
 		// Gain is 1 + (LV/15)^2*2 with integer division: LV 14 gives 1, LV 30 gives 9. The sum is
 		// checked as long so ATK_u stays below int.MaxValue, capped at 2147483646.
-		if((C_Date.ATK_u + (long)(1+ (who.LV/15)*(who.LV/15)*2 ))< 2147483647)
+		if((C_Date.ATK_u + (long)(1+ (who.LV/15)*(who.LV/15)*2 ))< int.MaxValue)
 		{ 
 			C_Client.show_SkillTxt(where,"成长I:点击伤害+"+(1+ (who.LV/15)*(who.LV/15)*2 ).ToString());
 			C_Date.ATK_u += 1+ (who.LV/15)*(who.LV/15)*2 ;
@@ -299,7 +299,7 @@ public class Skill_ChengZhangTwo_Class : BaseSkillClass
 		{
 			// Roll 1..1000 with <= 5 is 0.5%. costAttCD_LV 25 gives 25/10 + 1 = 3.
 			int AddATK_u =  who.costAttCD_LV/10 +1;
-			if((C_Date.ATK_u + (long)(AddATK_u))< 2147483647)
+			if((C_Date.ATK_u + (long)(AddATK_u))< int.MaxValue)
 			{ 
 				C_Client.show_SkillTxt(where,"成长II:点击伤害+"+AddATK_u.ToString());
 				C_Date.ATK_u += AddATK_u;

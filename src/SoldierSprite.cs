@@ -17,7 +17,7 @@ public class SoldierSprite : MonoBehaviour {
 	
 	void Start () {
 		// Copied in Start, so lookups made before this object starts return null.
-		for (int i = 0; i < 38; i++)
+		for (int i = 0; i < SoldierSprites.Length; i++)
 		{
 			SoldierSprites [i] = SoldierSprites_public [i];
 		}

@@ -41,7 +41,7 @@ class Timer : MonoBehaviour
 	public void Add(double time, TimerHandle func)
 	{
 		TimerData data = new TimerData();
-		data.time = DateTime.Now.Ticks + (int)(time * 10000000);
+		data.time = DateTime.Now.Ticks + (int)(time * TimeSpan.TicksPerSecond);
 		data.func = func;
 		mAdd.Add(data);
 	}

@@ -18,7 +18,7 @@ public class JobsShopTests : GameTest
             foreach (TimerData d in (List<TimerData>)timer.GetField(list, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(t))
                 if ((d.func.Method.DeclaringType == owner || d.func.Method.DeclaringType.DeclaringType == owner) && d.func.Method.Name.Contains("<" + method + ">"))
                 {
-                    left = Math.Max(left, (d.time - DateTime.Now.Ticks) / 1e7);
+                    left = Math.Max(left, (d.time - DateTime.Now.Ticks) / (double)TimeSpan.TicksPerSecond);
                     d.time = 0;
                 }
         Engine.Step();
