@@ -1,4 +1,4 @@
-// The scenes a Unity build loads from its scene files, built here in code (shared/scene.md): Scene_null and
+// The scenes a Unity build loads from its scene files, built here in code: Scene_null and
 // Scene_Main, from the game's own components with their fields filled as in the editor. Art is blank: each
 // sprite is an empty placeholder named by what it shows. Objects are named after the field that holds them
 // (minus "_public"); a button that no field holds is named after the method it calls ("btn_" + the method

@@ -67,7 +67,7 @@ public class Skill_BaQi_Class : BaseSkillClass
 		UnlockLV = 0;
 	}
 	
-	//技能等级升级，就执行一次技能。BOSS击败不会清除。继承值，为了步骤三用。
+	//技能等级升级，就执行一次技能。BOSS击败不会清除。
 	public static void SkillEffect(BaseSoldierClass who, int where, bool ifNewSkill){
 		// Reschedules itself every 60 s. With ifNewSkill false the chain never stops; with true it
 		// stops once Skills[3] no longer holds 八岐.
@@ -106,7 +106,7 @@ public class Skill_BaQi_Class : BaseSkillClass
 	}
 }
 
-//步骤三-冰封世界
+//技能-冰封世界
 public class Skill_BingFengShiJie_Class : BaseSkillClass
 {
 	public Skill_BingFengShiJie_Class(){
@@ -184,7 +184,7 @@ public class Skill_BingHunFuLi_Class : BaseSkillClass
 	}
 }
 
-//步骤一-冰女
+//技能-冰女
 public class Skill_BingNv_Class : BaseSkillClass
 {
 	public Skill_BingNv_Class(){
@@ -398,7 +398,7 @@ public class Skill_ChuanShuoZhiJian_Class : BaseSkillClass
 	}
 }
 
-//步骤一-聪慧
+//技能-聪慧
 public class Skill_CongHui_Class : BaseSkillClass
 {
 	public Skill_CongHui_Class(){
@@ -444,7 +444,7 @@ public class Skill_DaMoBao_Class : BaseSkillClass
 		UnlockLV = 25;
 	}
 	
-	//技能等级升级，就执行一次技能。BOSS击败不会清除。继承值，为了步骤三用。
+	//技能等级升级，就执行一次技能。BOSS击败不会清除。
 	public static void SkillEffect(BaseSoldierClass who, int where, bool ifNewSkill){
 		// Same self-rescheduling chain as 八岐, every 60 s; resources are read each time it fires.
 		Timer.Wait(60f, () => 
@@ -487,7 +487,7 @@ public class Skill_DingTouChui_Class : BaseSkillClass
 		UnlockLV = 23;
 	}
 	
-	//技能等级升级，就执行一次技能。BOSS击败不会清除。继承值，为了步骤三用。
+	//技能等级升级，就执行一次技能。BOSS击败不会清除。
 	public static void SkillEffect(BaseSoldierClass who, int where, bool ifNewSkill){
 		// Every 17 s; ATK is read when it fires, so ATK gained in between counts.
 		Timer.Wait(17f, () => 
@@ -591,7 +591,7 @@ public class Skill_FengShou_Class : BaseSkillClass
 	}
 }
 
-//步骤三-风之战士
+//技能-风之战士
 public class Skill_FengZhiZhanShi_Class : BaseSkillClass
 {
 	public Skill_FengZhiZhanShi_Class(){
@@ -648,7 +648,7 @@ public class Skill_GuangYuAn_Class : BaseSkillClass
 	}
 }
 
-//步骤一-过去重现
+//技能-过去重现
 public class Skill_GuoQuChongXian_Class : BaseSkillClass
 {
 	public Skill_GuoQuChongXian_Class(){
@@ -699,7 +699,7 @@ public class Skill_HuoYanBengFa_Class : BaseSkillClass
 	}
 }
 
-//步骤三-机动
+//技能-机动
 public class Skill_JiDong_Class : BaseSkillClass
 {
 	public Skill_JiDong_Class(){
@@ -723,7 +723,7 @@ public class Skill_JiDong_Class : BaseSkillClass
 	}
 }
 
-//步骤三-借势
+//技能-借势
 public class Skill_JieShi_Class : BaseSkillClass
 {
 	public Skill_JieShi_Class(){
@@ -758,7 +758,7 @@ public class Skill_JieShi_Class : BaseSkillClass
 	}
 }
 
-//步骤二-鸡鸣破晓
+//技能-鸡鸣破晓
 public class Skill_JiMingPoXiao_Class : BaseSkillClass
 {
 	public Skill_JiMingPoXiao_Class(){
@@ -810,7 +810,7 @@ public class Skill_JinJi_Class : BaseSkillClass
 		UnlockLV = 0;
 	}
 	
-	//技能等级升级，就执行一次技能。BOSS击败不会清除。继承值，为了步骤三用。
+	//技能等级升级，就执行一次技能。BOSS击败不会清除。
 	public static void SkillEffect(BaseSoldierClass who, int where, bool ifNewSkill){
 		// The wait uses AttCD read when scheduling, so a changed AttCD applies from the next
 		// cycle. Gold equals ATK at fire time.
