@@ -24,7 +24,7 @@ public class C_Book : MonoBehaviour {
         // Random.Range with int bounds excludes the upper bound, so d is 0 to 5 and the default
         // branch never runs.
         int d = Random.Range(0, 6);
-        string txt = string.Empty;
+        string txt;
         switch (d)
         {
             case 0:
